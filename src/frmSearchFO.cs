@@ -593,7 +593,6 @@ namespace Factory_Order
                 System.ComponentModel.ComponentResourceManager oCompSrcMgr = new System.ComponentModel.ComponentResourceManager(typeof(frmSearchFO));
 
                 tsbtnAdvanced.Image = pnlAdvanced.Visible == true ? ((System.Drawing.Image)(oCompSrcMgr.GetObject("tsbtnAdvanced.Image"))) : ((System.Drawing.Image)(oCompSrcMgr.GetObject("toolStripButton3.Image")));
-                pnlAdvanced.Visible = !pnlAdvanced.Visible;
 
                 if (pnlAdvanced.Visible.Equals(true))
                 {
@@ -616,6 +615,8 @@ namespace Factory_Order
                     tsSearchCriteria.Enabled = false;
                     tsbCmblookFor.Enabled = false;
                 }
+
+                pnlAdvanced.Visible = !pnlAdvanced.Visible;
 
             }
             catch (Exception ex)
