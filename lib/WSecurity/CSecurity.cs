@@ -1,6 +1,7 @@
 namespace WSecurity
 {
     using System;
+    using System.Data;
     using Shared;
     using Shared.Enumerators;
 
@@ -12,6 +13,17 @@ namespace WSecurity
         Tools oTools;
         public CSecurity(ref Tools roTools) { oTools = roTools; }
 
-        public bool SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects eObject, int iInstance, string sLogin, SecurityAccess eAccess, ref string sErr) { throw new NotImplementedException(); }
+        /// <summary>True when the login holds that right on the object type (any instance); else false with sErr set.</summary>
+        public bool SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects eObject, int iInstance, string sLogin, SecurityAccess eAccess, ref string sErr)
+        {
+            DataSet oDs = null;
+            string[] sSql = { "*, SELECT ACCESS FROM SM_USER_RIGHTS WHERE LOGIN_NAME = @P0 AND OBJECT_ID = @P1 AND ACCESS = @P2" };
+
+            if (oTools.GetData(oTools.Native, sSql, ref oDs, ref sErr, sLogin, (int)eObject, (int)eAccess) != 1) return false;
+            if (oDs.Tables[0].Rows.Count > 0) return true;
+
+            sErr = sLogin + " has no " + eAccess + " right on " + eObject + ".";
+            return false;
+        }
     }
 }

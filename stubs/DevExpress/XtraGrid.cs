@@ -19,7 +19,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            Grid = new DataGridView();
+            Grid = new SelectGrid();
             Grid.Dock = DockStyle.Fill;
             Grid.AutoGenerateColumns = false;
             Grid.AllowUserToAddRows = false;
@@ -28,12 +28,13 @@ namespace DevExpress.XtraGrid
             Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             Grid.BackgroundColor = System.Drawing.SystemColors.Window;
             Grid.DoubleClick += (s, e) => OnDoubleClick(e);
-            Grid.DataError += (s, e) => { };
             Grid.EditingControlShowing += (s, e) => { e.Control.KeyPress -= Editor_KeyPress; e.Control.KeyPress += Editor_KeyPress; };
+            // A value that does not parse (or, in a text column, is no number for a spin column) puts the old value back.
+            Grid.DataError += (s, e) => Revert();
             Grid.CellValidating += (s, e) =>
             {
                 double dVal;
-                if (IsSpinColumn(e.ColumnIndex) && !double.TryParse(Convert.ToString(e.FormattedValue), out dVal)) Grid.CancelEdit();
+                if (IsSpinColumn(e.ColumnIndex) && !double.TryParse(Convert.ToString(e.FormattedValue), out dVal)) { Revert(); e.Cancel = true; }
             };
             Controls.Add(Grid);
         }
@@ -74,7 +75,7 @@ namespace DevExpress.XtraGrid
 
         internal void CommitEdit()
         {
-            Grid.EndEdit();
+            if (!Grid.EndEdit()) Grid.EndEdit();
             if (Grid.BindingContext != null && oDataSource != null) Grid.BindingContext[oDataSource].EndCurrentEdit();
         }
 
@@ -110,6 +111,13 @@ namespace DevExpress.XtraGrid
             ApplyReadOnly();
         }
 
+        /// <summary>Ends the edit with the old value; the grid gets the keyboard back from the closed editor.</summary>
+        void Revert()
+        {
+            Grid.CancelEdit();
+            if (Grid.IsHandleCreated) Grid.BeginInvoke(new MethodInvoker(() => Grid.Focus()));
+        }
+
         bool IsSpinColumn(int iCol)
         {
             return iCol >= 0 && ((GridColumn)Grid.Columns[iCol].Tag).ColumnEdit is RepositoryItemSpinEdit;
@@ -120,6 +128,37 @@ namespace DevExpress.XtraGrid
             if (Grid.CurrentCell != null && IsSpinColumn(Grid.CurrentCell.ColumnIndex)
                 && !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && ".-".IndexOf(e.KeyChar) < 0)
                 e.Handled = true;
+        }
+
+        /// <summary>Ctrl+click toggles a row, Shift+click selects a range (Mono's grid gets both wrong).</summary>
+        class SelectGrid : DataGridView
+        {
+            int iAnchor = -1;
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                HitTestInfo oHit = HitTest(e.X, e.Y);
+                if (e.Button == MouseButtons.Left && oHit.RowIndex >= 0 && (ModifierKeys & (Keys.Control | Keys.Shift)) != 0)
+                {
+                    Focus();
+                    if (!MultiSelect) CurrentCell = this[Math.Max(0, oHit.ColumnIndex), oHit.RowIndex];
+                    else if ((ModifierKeys & Keys.Shift) != 0 && iAnchor >= 0 && iAnchor < RowCount)
+                    {
+                        ClearSelection();
+                        for (int i = Math.Min(iAnchor, oHit.RowIndex); i <= Math.Max(iAnchor, oHit.RowIndex); i++) Rows[i].Selected = true;
+                        return;
+                    }
+                    else Rows[oHit.RowIndex].Selected = !Rows[oHit.RowIndex].Selected;
+                }
+                else base.OnMouseDown(e);
+                if (oHit.RowIndex >= 0) iAnchor = oHit.RowIndex;
+            }
+
+            // After the DataView resets (e.g. a new Sort), Mono leaves the current cell at column -1.
+            protected override void OnCellLeave(DataGridViewCellEventArgs e)
+            {
+                if (e.ColumnIndex >= 0 && e.RowIndex < RowCount) base.OnCellLeave(e);
+            }
         }
     }
 }
