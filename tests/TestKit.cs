@@ -150,6 +150,7 @@ namespace Tests
             readonly HashSet<Form> oMet = new HashSet<Form>();
             readonly System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer();
             public readonly List<string> Seen = new List<string>();
+            Exception oFailure;
 
             public Answers(object[] oAll)
             {
@@ -168,11 +169,44 @@ namespace Tests
                 FieldInfo oText = oDialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 Seen.Add(oText != null ? (string)oText.GetValue(oDialog) : oDialog.Text);
                 object oStep = oSteps.Count > 0 ? oSteps.Dequeue() : "Cancel";
-                if (oStep is Action<Form>) ((Action<Form>)oStep)(oDialog);
-                else Press(oDialog, (string)oStep);
+                try
+                {
+                    if (oStep is Action<Form>) ((Action<Form>)oStep)(oDialog);
+                    else Press(oDialog, (string)oStep);
+                }
+                catch (Exception ex)
+                {
+                    // A failed step inside the dialog's own loop closes it and fails the test when the answers end.
+                    oFailure = oFailure ?? ex;
+                    oDialog.Close();
+                }
             }
 
-            public void Dispose() { oTimer.Stop(); oTimer.Dispose(); }
+            public void Dispose()
+            {
+                oTimer.Stop();
+                oTimer.Dispose();
+                if (oFailure != null) throw new Exception(oFailure.Message, oFailure);
+            }
+        }
+
+        /// <summary>Answers a pick list: types the prefix, selects the first row shown, presses OK.</summary>
+        public static Action<Form> Pick(string sPrefix)
+        {
+            return f =>
+            {
+                All(f).OfType<TextBox>().First().Text = sPrefix;
+                DataGridView oGrid = All(f).OfType<DataGridView>().First();
+                oGrid.ClearSelection();
+                oGrid.Rows[0].Selected = true;
+                Press(f, "OK");
+            };
+        }
+
+        /// <summary>Raises a control's event as the user's key or mouse would, e.g. ("OnKeyDown", new KeyEventArgs(Keys.Escape)).</summary>
+        public static void Raise(Control oControl, string sOn, EventArgs e)
+        {
+            typeof(Control).GetMethod(sOn, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oControl, new object[] { e });
         }
 
         /// <summary>Presses the button of a window by its text; a window without one is closed.</summary>
