@@ -137,6 +137,7 @@ namespace DevExpress.XtraGrid
 
             protected override void OnMouseDown(MouseEventArgs e)
             {
+                if (!EndEdit()) EndEdit(); // a reverted bad value must not keep the click from moving
                 HitTestInfo oHit = HitTest(e.X, e.Y);
                 if (e.Button == MouseButtons.Left && oHit.RowIndex >= 0 && (ModifierKeys & (Keys.Control | Keys.Shift)) != 0)
                 {
