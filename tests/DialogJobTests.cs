@@ -12,70 +12,101 @@ namespace Tests
     public class DialogJobTests
     {
         static DataGridView Grid(Form f) { return Kit.All(f).OfType<DataGridView>().First(); }
+        static string Text(Form f, string sBox) { return Kit.Get<TextBox>(f, sBox).Text; }
+        static DataGridView Lines(Form f) { return Kit.Get<GridControl>(f, "gridPartAdd").Grid; }
 
-        /// <summary>Answers a pick dialog: types the prefix, selects the first row shown, presses OK.</summary>
-        static Action<Form> Pick(string sPrefix)
+        /// <summary>Clicks a button, tool strip item or nav bar item.</summary>
+        static void Click(Form f, string sItem)
+        {
+            object o = Kit.Get<object>(f, sItem);
+            o.GetType().GetMethod("PerformClick", Type.EmptyTypes).Invoke(o, null);
+        }
+
+        static void Select(DataGridView g, string sColumn, string sValue)
+        {
+            foreach (DataGridViewRow r in g.Rows) r.Selected = ((DataRowView)r.DataBoundItem)[sColumn].ToString() == sValue;
+        }
+
+        /// <summary>Selects the line of a part, clicks Show change notes and gives the windows met.</summary>
+        static System.Collections.Generic.List<string> ShowNotes(Form f, string sPart, params object[] oSteps)
+        {
+            Select(Lines(f), "PART_NO", sPart);
+            using (var a = Kit.Answer(oSteps))
+            {
+                Click(f, "cmnuShowChangeNotes");
+                return a.Seen;
+            }
+        }
+
+        /// <summary>Answers the BOM explorer: takes every line shown.</summary>
+        static readonly Action<Form> TakeAll = v => { Grid(v).SelectAll(); Kit.Press(v, "OK"); };
+
+        /// <summary>Answers a pick dialog: types the prefix, selects the first row shown, OK or double-click.</summary>
+        static Action<Form> Pick(string sPrefix, bool bDoubleClick = false)
         {
             return f =>
             {
                 Kit.All(f).OfType<TextBox>().First().Text = sPrefix;
                 Grid(f).ClearSelection();
                 Grid(f).Rows[0].Selected = true;
-                Kit.Press(f, "OK");
+                if (bDoubleClick) Kit.Raise(Grid(f), "OnDoubleClick", EventArgs.Empty);
+                else Kit.Press(f, "OK");
             };
         }
 
         [Fact]
-        public void ProjectButtonFillsTheProjectAndAddItemWithoutBomSaysSo()
+        public void ProjectButtonFillsTheProjectDeleteClearsItAndAddItemWithoutBomSaysSo()
         {
             Kit.Ui(() =>
             {
                 Kit.Reset();
                 Kit.Project("P-100", "C-1", 2);
                 Kit.Project("Q-1");
-                Shared.Tools t = Kit.Tools;
+                var t = Kit.Tools;
                 frmNewFO f = Kit.Show(new frmNewFO(ref t));
-                Kit.Get<ToolStripButton>(f, "tsmNew").PerformClick();
-                using (Kit.Answer(Pick("Q"))) Kit.Get<Button>(f, "btnSearchProject").PerformClick();
-                Assert.Equal("Q-1", Kit.Get<TextBox>(f, "txtProjNo").Text);
+                Click(f, "tsmNew");
+                using (Kit.Answer(Pick("P"))) Click(f, "btnSearchProject");
+                using (Kit.Answer(TakeAll)) Click(f, "nbiAddItem");
+                Kit.Get<TextBox>(f, "txtFONumber").Text = "FO-1";
+                Assert.Equal(1, Lines(f).Rows.Count);
+
+                Click(f, "btnDelProj");
+                Assert.Equal("", Text(f, "txtProjNo") + Text(f, "txtFONumber"));
+                Assert.Equal(0, Lines(f).Rows.Count);
+
+                using (Kit.Answer(Pick("Q"))) Click(f, "btnSearchProject");
+                Assert.Equal("Q-1", Text(f, "txtProjNo"));
                 using (var a = Kit.Answer("OK"))
                 {
-                    Kit.Get<DevExpress.XtraNavBar.NavBarItem>(f, "nbiAddItem").PerformClick();
+                    Click(f, "nbiAddItem");
                     Assert.Equal(new[] { WMsg.MsgManager.GetMessage("M_2149") }, a.Seen);
                 }
             });
         }
 
         [Fact]
-        public void AddItemTakesTheChosenBomLinesOnceAndDeleteClearsThem()
+        public void AddItemTakesTheChosenBomLinesOnceAndSaveWritesThem()
         {
             Kit.Ui(() =>
             {
                 Kit.Reset();
                 Kit.Project("P-100", "C-1", 2, "C-2", 5);
                 Kit.Sql("INSERT INTO BOM_DTL (BOM_ID, CHILD_PART_ID, QTY) VALUES (" + Kit.Bom(Kit.Part("C-2")) + ", " + Kit.Part("C-3") + ", 7)");
-                Shared.Tools t = Kit.Tools;
+                var t = Kit.Tools;
                 frmNewFO f = Kit.Show(new frmNewFO(ref t));
-                Kit.Get<ToolStripButton>(f, "tsmNew").PerformClick();
-                using (Kit.Answer(Pick("P-1"))) Kit.Get<Button>(f, "btnSearchProject").PerformClick();
-                // First level shown first; the user switches to all levels and takes every line.
-                using (Kit.Answer((Action<Form>)(v => { Kit.Press(v, "Switch View"); Grid(v).SelectAll(); Kit.Press(v, "OK"); })))
-                    Kit.Get<DevExpress.XtraNavBar.NavBarItem>(f, "nbiAddItem").PerformClick();
-                // The explorer opens again on all levels; the lines already there are skipped.
+                Click(f, "tsmNew");
+                using (Kit.Answer(Pick("P-1"))) Click(f, "btnSearchProject");
+                // First level shown; the user switches to all levels. Then the explorer opens on all levels and known parts are skipped.
+                using (Kit.Answer((Action<Form>)(v => { Kit.Press(v, "Switch View"); TakeAll(v); }))) Click(f, "nbiAddItem");
                 int iShown = 0;
-                using (Kit.Answer((Action<Form>)(v => { iShown = Grid(v).Rows.Count; Grid(v).SelectAll(); Kit.Press(v, "OK"); })))
-                    Kit.Get<ToolStripMenuItem>(f, "cmnuAddItem").PerformClick();
+                using (Kit.Answer((Action<Form>)(v => { iShown = Grid(v).Rows.Count; TakeAll(v); }))) Click(f, "cmnuAddItem");
                 Assert.Equal(3, iShown);
 
                 Kit.Get<TextBox>(f, "txtFONumber").Text = "FO-1";
-                using (Kit.Answer("OK", "OK")) Kit.Get<ToolStripButton>(f, "tsmSave").PerformClick();
+                using (Kit.Answer("OK", "OK")) Click(f, "tsmSave");
                 DataTable oDt = Kit.Rows("SELECT PM.PART_NO, FD.QTY, PP.PART_NO AS PARENT FROM FO_DTL FD INNER JOIN PART_MASTER PM ON PM.PART_ID = FD.PART_ID" +
                     " INNER JOIN BOM_HDR BH ON BH.BOM_ID = FD.BOM_ID INNER JOIN PART_MASTER PP ON PP.PART_ID = BH.PARENT_PART_ID ORDER BY PM.PART_NO");
                 Assert.Equal("C-1 2 P-100,C-2 5 P-100,C-3 7 C-2", string.Join(",", oDt.Rows.Cast<DataRow>().Select(r => r[0] + " " + Convert.ToDouble(r[1]) + " " + r[2])));
-
-                Kit.Get<Button>(f, "btnDelProj").PerformClick();
-                Assert.Equal("", Kit.Get<TextBox>(f, "txtProjNo").Text + Kit.Get<TextBox>(f, "txtFONumber").Text);
-                Assert.Null(Kit.Get<GridControl>(f, "gridPartAdd").DataSource);
             });
         }
 
@@ -88,17 +119,17 @@ namespace Tests
                 Kit.Order("FO-1", "P-100", 1, "C-1", 2);
                 Kit.Order("FO-2", "P-100", 1, "C-2", 2);
                 Kit.Order("FO-3", "P-200", 1, "C-1", 2);
-                Shared.Tools t = Kit.Tools;
+                var t = Kit.Tools;
                 frmSearchFO f = Kit.Show(new frmSearchFO(ref t));
-                Kit.Get<ToolStripButton>(f, "tsbtnAdvanced").PerformClick();
-                using (Kit.Answer(Pick("P-1"))) Kit.Get<Button>(f, "btnSearchProject").PerformClick();
-                using (Kit.Answer(Pick("C-1"))) Kit.Get<Button>(f, "btnBrowsePartNo").PerformClick();
-                Kit.Get<ToolStripButton>(f, "tsbtnSearch").PerformClick();
+                Click(f, "tsbtnAdvanced");
+                using (Kit.Answer(Pick("P-1"))) Click(f, "btnSearchProject");
+                using (Kit.Answer(Pick("C-1", true))) Click(f, "btnBrowsePartNo");
+                Click(f, "tsbtnSearch");
                 DataView oShown = (DataView)Kit.Get<GridControl>(f, "grdFOSearch").DataSource;
                 Assert.Equal(new[] { "FO-1" }, oShown.Cast<DataRowView>().Select(r => r["FO_NO"].ToString()));
 
-                Kit.Get<Button>(f, "btnDelProj").PerformClick();
-                Assert.Equal("", Kit.Get<TextBox>(f, "txtProjNo").Text);
+                Click(f, "btnDelProj");
+                Assert.Equal("", Text(f, "txtProjNo"));
             });
         }
 
@@ -109,42 +140,26 @@ namespace Tests
             {
                 Kit.Reset();
                 int iFO = Kit.Order("FO-1", "P-100", 1, "C-1", 2, "C-2", 5, "C-3", 1);
-                Kit.Sql("INSERT INTO DCN_MST (DCN_ID, DCN_REF_NO, CR_ID, DCN_DESC) VALUES (1, 'DCN-1', 1, 'New bolt'), (2, 'DCN-2', 1, 'A'), (3, 'DCN-3', 1, 'B')",
+                Kit.Sql("INSERT INTO DCN_MST (DCN_ID, DCN_REF_NO, CR_ID, DCN_DESC) VALUES (1, 'DCN-1', 1, 'A'), (2, 'DCN-2', 1, 'A'), (3, 'DCN-3', 1, 'B')",
                     "INSERT INTO DCN_OBJECTS (DCN_ID, OBJECT_TYPE, OBJECT_ID, REVISION_NO) VALUES (1, 1, " + Kit.Part("C-1") + ", 1), (2, 1, " +
                     Kit.Part("C-2") + ", 1), (3, 1, " + Kit.Part("C-2") + ", 1)");
-                Shared.Tools t = Kit.Tools;
+                var t = Kit.Tools;
                 frmNewFO f = Kit.Show(new frmNewFO(ref t, ref iFO));
-                DataGridView oLines = Kit.Get<GridControl>(f, "gridPartAdd").Grid;
-                Func<string, Kit.Answers, Kit.Answers> ShowNotes = (sPart, a) =>
-                {
-                    foreach (DataGridViewRow r in oLines.Rows) r.Selected = ((DataRowView)r.DataBoundItem)["PART_NO"].ToString() == sPart;
-                    using (a) Kit.Get<ToolStripMenuItem>(f, "cmnuShowChangeNotes").PerformClick();
-                    return a;
-                };
+                Click(f, "tsmEdit");
+                Assert.Equal(new[] { WMsg.MsgManager.GetMessage("M_2078") }, ShowNotes(f, "C-3", "OK"));
+                string sPart = null;
+                Assert.Equal(new[] { "Change Note DCN-1" }, ShowNotes(f, "C-1", (Action<Form>)(d => { sPart = Grid(d).Rows[0].Cells[0].Value + " rev " + Grid(d).Rows[0].Cells[2].Value; Kit.Press(d, "Close"); })));
+                Assert.Equal("C-1 rev 1", sPart);
 
-                Assert.Equal(new[] { WMsg.MsgManager.GetMessage("M_2078") }, ShowNotes("C-3", Kit.Answer("OK")).Seen);
-                string sParts = null;
-                Assert.Equal(new[] { "Change Note DCN-1" }, ShowNotes("C-1", Kit.Answer((Action<Form>)(d =>
-                {
-                    sParts = string.Join(",", Grid(d).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " rev " + r.Cells[2].Value));
-                    Kit.Press(d, "Close");
-                }))).Seen);
-                Assert.Equal("C-1 rev 1", sParts);
-
-                // Several notes: the list opens; Show opens the second one, then Close closes the list.
+                // Several notes: the list opens; Show opens the selected one, then Close closes the list.
                 Form oList = null;
-                string sSecond = null;
-                var oSeen = ShowNotes("C-2", Kit.Answer(
-                    (Action<Form>)(l =>
-                    {
-                        oList = l;
-                        sSecond = ((DataView)Kit.Get<GridControl>(l, "grdCN").DataSource)[1]["DCN_REF_NO"].ToString();
-                        Grid(l).ClearSelection();
-                        Grid(l).Rows[1].Selected = true;
-                        l.BeginInvoke((Action)(() => Kit.Press(l, "Show")));
-                    }),
-                    (Action<Form>)(d => { Kit.Press(d, "Close"); oList.BeginInvoke((Action)(() => Kit.Press(oList, "Close"))); }))).Seen;
-                Assert.Equal("Change Note " + sSecond, oSeen[1]);
+                var oSeen = ShowNotes(f, "C-2", (Action<Form>)(l =>
+                {
+                    oList = l;
+                    Select(Grid(l), "DCN_REF_NO", "DCN-3");
+                    l.BeginInvoke((Action)(() => Kit.Press(l, "Show")));
+                }), (Action<Form>)(d => { Kit.Press(d, "Close"); oList.BeginInvoke((Action)(() => Kit.Press(oList, "Close"))); }));
+                Assert.Equal("Change Note DCN-3", oSeen[1]);
                 Assert.False(oList.Visible);
             });
         }
