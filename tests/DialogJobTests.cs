@@ -41,19 +41,6 @@ namespace Tests
         /// <summary>Answers the BOM explorer: takes every line shown.</summary>
         static readonly Action<Form> TakeAll = v => { Grid(v).SelectAll(); Kit.Press(v, "OK"); };
 
-        /// <summary>Answers a pick dialog: types the prefix, selects the first row shown, OK or double-click.</summary>
-        static Action<Form> Pick(string sPrefix, bool bDoubleClick = false)
-        {
-            return f =>
-            {
-                Kit.All(f).OfType<TextBox>().First().Text = sPrefix;
-                Grid(f).ClearSelection();
-                Grid(f).Rows[0].Selected = true;
-                if (bDoubleClick) Kit.Raise(Grid(f), "OnDoubleClick", EventArgs.Empty);
-                else Kit.Press(f, "OK");
-            };
-        }
-
         [Fact]
         public void ProjectButtonFillsTheProjectDeleteClearsItAndAddItemWithoutBomSaysSo()
         {
@@ -65,7 +52,7 @@ namespace Tests
                 var t = Kit.Tools;
                 frmNewFO f = Kit.Show(new frmNewFO(ref t));
                 Click(f, "tsmNew");
-                using (Kit.Answer(Pick("P"))) Click(f, "btnSearchProject");
+                using (Kit.Answer(Kit.Pick("P"))) Click(f, "btnSearchProject");
                 using (Kit.Answer(TakeAll)) Click(f, "nbiAddItem");
                 Kit.Get<TextBox>(f, "txtFONumber").Text = "FO-1";
                 Assert.Equal(1, Lines(f).Rows.Count);
@@ -74,7 +61,7 @@ namespace Tests
                 Assert.Equal("", Text(f, "txtProjNo") + Text(f, "txtFONumber"));
                 Assert.Equal(0, Lines(f).Rows.Count);
 
-                using (Kit.Answer(Pick("Q"))) Click(f, "btnSearchProject");
+                using (Kit.Answer(Kit.Pick("Q"))) Click(f, "btnSearchProject");
                 Assert.Equal("Q-1", Text(f, "txtProjNo"));
                 using (var a = Kit.Answer("OK"))
                 {
@@ -95,7 +82,7 @@ namespace Tests
                 var t = Kit.Tools;
                 frmNewFO f = Kit.Show(new frmNewFO(ref t));
                 Click(f, "tsmNew");
-                using (Kit.Answer(Pick("P-1"))) Click(f, "btnSearchProject");
+                using (Kit.Answer(Kit.Pick("P-1"))) Click(f, "btnSearchProject");
                 // First level shown; the user switches to all levels. Then the explorer opens on all levels and known parts are skipped.
                 using (Kit.Answer((Action<Form>)(v => { Kit.Press(v, "Switch View"); TakeAll(v); }))) Click(f, "nbiAddItem");
                 int iShown = 0;
@@ -107,29 +94,6 @@ namespace Tests
                 DataTable oDt = Kit.Rows("SELECT PM.PART_NO, FD.QTY, PP.PART_NO AS PARENT FROM FO_DTL FD INNER JOIN PART_MASTER PM ON PM.PART_ID = FD.PART_ID" +
                     " INNER JOIN BOM_HDR BH ON BH.BOM_ID = FD.BOM_ID INNER JOIN PART_MASTER PP ON PP.PART_ID = BH.PARENT_PART_ID ORDER BY PM.PART_NO");
                 Assert.Equal("C-1 2 P-100,C-2 5 P-100,C-3 7 C-2", string.Join(",", oDt.Rows.Cast<DataRow>().Select(r => r[0] + " " + Convert.ToDouble(r[1]) + " " + r[2])));
-            });
-        }
-
-        [Fact]
-        public void AdvancedSearchFindsByTheChosenProjectAndPart()
-        {
-            Kit.Ui(() =>
-            {
-                Kit.Reset();
-                Kit.Order("FO-1", "P-100", 1, "C-1", 2);
-                Kit.Order("FO-2", "P-100", 1, "C-2", 2);
-                Kit.Order("FO-3", "P-200", 1, "C-1", 2);
-                var t = Kit.Tools;
-                frmSearchFO f = Kit.Show(new frmSearchFO(ref t));
-                Click(f, "tsbtnAdvanced");
-                using (Kit.Answer(Pick("P-1"))) Click(f, "btnSearchProject");
-                using (Kit.Answer(Pick("C-1", true))) Click(f, "btnBrowsePartNo");
-                Click(f, "tsbtnSearch");
-                DataView oShown = (DataView)Kit.Get<GridControl>(f, "grdFOSearch").DataSource;
-                Assert.Equal(new[] { "FO-1" }, oShown.Cast<DataRowView>().Select(r => r["FO_NO"].ToString()));
-
-                Click(f, "btnDelProj");
-                Assert.Equal("", Text(f, "txtProjNo"));
             });
         }
 

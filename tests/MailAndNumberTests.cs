@@ -11,19 +11,6 @@ namespace Tests
     /// <summary>The FO number button and Send mail, through frmNewFO.</summary>
     public class MailAndNumberTests
     {
-        /// <summary>Answers a pick dialog: types the prefix, selects the first row shown, presses OK.</summary>
-        static Action<Form> Pick(string sPrefix)
-        {
-            return f =>
-            {
-                DataGridView g = Kit.All(f).OfType<DataGridView>().First();
-                Kit.Get<TextBox>(f, "txtFilter").Text = sPrefix;
-                g.ClearSelection();
-                g.Rows[0].Selected = true;
-                Kit.Press(f, "OK");
-            };
-        }
-
         [Fact]
         public void FONumberComesFromTheOnlyTemplateOrThePickedOneAndNeedsOne()
         {
@@ -33,7 +20,7 @@ namespace Tests
                 Kit.Project("P-7");
                 Shared.Tools t = Kit.Tools;
                 frmNewFO f = Kit.Show(new frmNewFO(ref t));
-                using (Kit.Answer(Pick("P-7"))) Kit.Get<Button>(f, "btnSearchProject").PerformClick();
+                using (Kit.Answer(Kit.Pick("P-7"))) Kit.Get<Button>(f, "btnSearchProject").PerformClick();
                 Button b = Kit.Get<Button>(f, "btnFONumber");
                 TextBox txt = Kit.Get<TextBox>(f, "txtFONumber");
                 object oLast = Kit.Scalar("SELECT LAST_NO FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = 1");
@@ -46,7 +33,7 @@ namespace Tests
                     Assert.Equal("FO-P-7-0043", txt.Text);
 
                     Kit.Sql("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_ID, MODULE_ID, TEMPLATE_NAME, TEMPLATE_FORMAT, LAST_NO) VALUES (99, 12, 'Spare', 'S<PROJ_NO>/###', 6)");
-                    using (var a = Kit.Answer(Pick("Sp")))
+                    using (var a = Kit.Answer(Kit.Pick("Sp")))
                     {
                         b.PerformClick();
                         Assert.Single(a.Seen);
@@ -93,7 +80,7 @@ namespace Tests
                 using (Kit.Answer("Cancel")) nbi.PerformClick();
                 Assert.Empty(Directory.GetFiles(sDir));
 
-                using (var a = Kit.Answer(Pick("Adm")))
+                using (var a = Kit.Answer(Kit.Pick("Adm")))
                 {
                     nbi.PerformClick();
                     Assert.Single(a.Seen);

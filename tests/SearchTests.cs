@@ -125,8 +125,10 @@ namespace Tests
                 using (Kit.Answer(Kit.Pick("P-1"))) Kit.Get<Button>(f, "btnSearchProject").PerformClick();
                 Kit.Get<TextBox>(f, "txtCreatedBy").Text = "ze";
                 Assert.Equal("FO-C3", Search());
+                Kit.Get<Button>(f, "btnDelProj").PerformClick();
+                Assert.Equal("", Kit.Get<TextBox>(f, "txtProjNo").Text);
                 Clear();
-                using (Kit.Answer(Kit.Pick("C-2"))) Kit.Get<Button>(f, "btnBrowsePartNo").PerformClick();
+                using (Kit.Answer(Kit.Pick("C-2", true))) Kit.Get<Button>(f, "btnBrowsePartNo").PerformClick();
                 Assert.Equal("FO-B2", Search());
                 Clear();
                 Kit.Get<TextBox>(f, "txtReleasedBy").Text = "bo";

@@ -190,8 +190,8 @@ namespace Tests
             }
         }
 
-        /// <summary>Answers a pick list: types the prefix, selects the first row shown, presses OK.</summary>
-        public static Action<Form> Pick(string sPrefix)
+        /// <summary>Answers a pick list: types the prefix, selects the first row shown, presses OK or double-clicks it.</summary>
+        public static Action<Form> Pick(string sPrefix, bool bDoubleClick = false)
         {
             return f =>
             {
@@ -199,7 +199,8 @@ namespace Tests
                 DataGridView oGrid = All(f).OfType<DataGridView>().First();
                 oGrid.ClearSelection();
                 oGrid.Rows[0].Selected = true;
-                Press(f, "OK");
+                if (bDoubleClick) Raise(oGrid, "OnDoubleClick", EventArgs.Empty);
+                else Press(f, "OK");
             };
         }
 
