@@ -277,7 +277,7 @@ namespace Tests
 
             // Help: the viewer may fail here; that failure goes to the error log, not out of the click.
             f = Open(iFO);
-            string sLog = System.Configuration.ConfigurationManager.AppSettings["ErrorLogFile"];
+            string sLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["ErrorLogFile"]);
             Func<string[]> Log = () => File.Exists(sLog) ? File.ReadAllLines(sLog) : new string[0];
             int iLines = Log().Length;
             Click(f, "tsbHelp");

@@ -25,8 +25,9 @@ namespace Shared
             sLoginName = ConfigurationManager.AppSettings["LoginName"];
             sApplicationName = ConfigurationManager.AppSettings["ApplicationName"];
             int.TryParse(ConfigurationManager.AppSettings["ServerID"], out iServerID);
-            sErrorLogFile = ConfigurationManager.AppSettings["ErrorLogFile"];
-            sHelpFile = ConfigurationManager.AppSettings["HelpFile"];
+            // Both files are named relative to the program's folder.
+            sErrorLogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ErrorLogFile"]);
+            sHelpFile = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["HelpFile"]));
         }
 
         public ConnectionStringSettings Native { get { return oNative; } }
