@@ -59,6 +59,16 @@ namespace Shared
             Selected = oDtRows.Clone();
         }
 
+        /// <summary>The rows of a query for a pick list; a failure is shown and leaves an empty table.</summary>
+        protected static DataTable Rows(Tools oTools, string sSql, params object[] oValues)
+        {
+            DataSet oDs = null;
+            string sErr = string.Empty;
+            if (oTools.GetData(oTools.Native, new string[] { sSql }, ref oDs, ref sErr, oValues) == 1) return oDs.Tables[0];
+            MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            return new DataTable();
+        }
+
         /// <summary>Takes the selected rows, in the order shown, and closes with OK.</summary>
         protected virtual void Choose()
         {

@@ -44,16 +44,6 @@ namespace Workflow
             Controls.Add(pnlTemplate);
         }
 
-        /// <summary>The rows of a query; a failure is shown and leaves an empty table.</summary>
-        static DataTable Rows(Tools oTools, string sSql, params object[] oValues)
-        {
-            DataSet oDs = null;
-            string sErr = string.Empty;
-            if (oTools.GetData(oTools.Native, new string[] { sSql }, ref oDs, ref sErr, oValues) == 1) return oDs.Tables[0];
-            MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            return new DataTable();
-        }
-
         /// <summary>One row per chosen user: LOGIN_NAME, EMAIL and the template's SUBJECT and MESSGE.</summary>
         protected override void Choose()
         {
