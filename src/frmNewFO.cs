@@ -406,7 +406,7 @@ namespace Factory_Order
             finally
             {
                 // The security object is dropped after each Edit click and is built again on the
-                // next check. The New, Release and Remove handlers keep the cached one instead.
+                // next check. The New, Release, Cancel and Remove handlers keep the cached one instead.
                 oCSecurity = null;
             }
         }
@@ -526,8 +526,10 @@ namespace Factory_Order
                 }
 
                 // Resetting iFOid to 0 makes the next Save take a new FO_ID from the counter
-                // instead of overwriting the order that was shown before.
+                // instead of overwriting the order that was shown before; iStatus goes back to
+                // -1, the status of an order not saved yet.
                 iFOid = 0;
+                iStatus = -1;
                 btnFONumber.Enabled = true;
                 btnSearchProject.Enabled = true;
                 btnDelProj.Enabled = true;
@@ -941,19 +943,12 @@ namespace Factory_Order
                         // inserting the grid rows again. The IF EXISTS guard keeps the delete from
                         // running when the order has no details yet, which is always the case on
                         // the first save.
-                        sSql[0] = "IF EXISTS (SELECT FO_ID FROM FO_DTL WHERE FO_ID = " + iFOid + ") " + // should not show error when FO detail does not exist.
-                              " DELETE FROM FO_DTL WHERE FO_ID = " + iFOid;
-                        iRetVal = oTools.ExecuteSQL(oTools.Native, sSql, ref sSql1, ref sErrMsg);
+                        List<string> lstDtlSql = new List<string>();
+                        lstDtlSql.Add("IF EXISTS (SELECT FO_ID FROM FO_DTL WHERE FO_ID = " + iFOid + ") " + // should not show error when FO detail does not exist.
+                              " DELETE FROM FO_DTL WHERE FO_ID = " + iFOid);
 
-                        if (iRetVal != 1)
-                        {
-                            System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                            return;
-                        }
-
-                        // Each row is inserted with its own ExecuteSQL call. If one insert fails,
-                        // the loop returns at that row, and the rows before it stay in FO_DTL
-                        // while the rest are not written.
+                        // The delete and every insert run in one ExecuteSQL call, one transaction:
+                        // if one insert fails, none of them is kept and the old rows stay.
                         foreach (DataRow oDr in odTempSet.Tables[0].Rows)
                         {
                             int iBom_Id = 0;
@@ -961,7 +956,6 @@ namespace Factory_Order
                             double dQty = 0;
                             int fostatus = 1;
 
-                            iRetVal = -1;
                             sErrMsg = string.Empty;
 
                             int.TryParse(oDr["PART_ID"].ToString(), out iPart_id);
@@ -981,16 +975,8 @@ namespace Factory_Order
                             if (oDr["P_STATUS"].ToString() == "CANCELLED")
                                 fostatus = 3;
 
-                            sSql[0] = " INSERT INTO FO_DTL (FO_ID, PART_ID, BOM_ID, QTY, STATUS) VALUES " +
-                                      " (" + iFOid + "," + iPart_id + "," + iBom_Id + "," + dQty + "," + fostatus + ")";
-
-                            iRetVal = oTools.ExecuteSQL(oTools.Native, sSql, ref sSql1, ref sErrMsg);
-
-                            if (iRetVal != 1)
-                            {
-                                System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                                return;
-                            }
+                            lstDtlSql.Add(" INSERT INTO FO_DTL (FO_ID, PART_ID, BOM_ID, QTY, STATUS) VALUES " +
+                                      " (" + iFOid + "," + iPart_id + "," + iBom_Id + "," + dQty + "," + fostatus + ")");
 
                             if (iRetVal != -1)
                             {
@@ -1009,6 +995,14 @@ namespace Factory_Order
                                         break;
                                 }
                             }
+                        }
+
+                        iRetVal = oTools.ExecuteSQL(oTools.Native, lstDtlSql.ToArray(), ref sSql1, ref sErrMsg);
+
+                        if (iRetVal != 1)
+                        {
+                            System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                     }
                     else
@@ -1137,6 +1131,7 @@ namespace Factory_Order
             string sDate = string.Empty;
             DataSet oDsExpViewTree = new DataSet();
             bool bIsAccessable = false;
+            int iOldStatus = iStatus;
             try
             {
                 if (oCSecurity == null)
@@ -1185,6 +1180,7 @@ namespace Factory_Order
 
                     if (iRetVal != 1)
                     {
+                        iStatus = iOldStatus;
                         System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
@@ -1234,9 +1230,25 @@ namespace Factory_Order
             string[] sSql = new string[2];
             string sErrMsg = string.Empty;
             string[] sMyArray = new string[2];
+            bool bIsAccessable = false;
+            int iOldStatus = iStatus;
 
             try
             {
+                if (oCSecurity == null)
+                {
+                    oCSecurity = new WSecurity.CSecurity(ref oTools);
+                }
+
+                bIsAccessable = oCSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.FactoryOrder, -1,
+                                                             oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Modify, ref sErrMsg);
+
+                if (!bIsAccessable)
+                {
+                    System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+
                 if (txtFONumber.Text == string.Empty || txtProjNo.Text == string.Empty || gridPartAdd.DataSource == null)
                 {
                     System.Windows.Forms.MessageBox.Show(WMsg.MsgManager.GetMessage("M_1976"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1264,6 +1276,7 @@ namespace Factory_Order
 
                         if (iRetVal != 1)
                         {
+                            iStatus = iOldStatus;
                             System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }

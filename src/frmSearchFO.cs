@@ -379,9 +379,13 @@ namespace Factory_Order
                 #endregion
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                try
+                {
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "Search Factory Order");
+                }
+                catch { }
             }
         }
 

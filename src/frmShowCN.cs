@@ -63,8 +63,8 @@ namespace Factory_Order
 
             try
             {
-                // ToTable copies the rows in view order, so a grid row index is used to pick the
-                // row in the copy.
+                // ToTable copies the rows in the DataView's order; GetDataSourceRowIndex maps each
+                // selected grid row, however the grid is sorted or filtered, to its row in the copy.
                 dtbl = ((System.Data.DataView)grdCN.DataSource).ToTable();
                 dsTest.Merge(dtbl);
 
@@ -76,11 +76,12 @@ namespace Factory_Order
                 {
                     // A value that does not parse sets iDCNID to 0; with no row selected it stays
                     // -1, and the change notice form still opens with that ID.
-                    int.TryParse(dsTest.Tables[0].Rows[iSelectedRows[iCnt]]["DCN_ID"].ToString(), out iDCNID);
+                    int.TryParse(dsTest.Tables[0].Rows[(grdCN.FocusedView as DevExpress.XtraGrid.Views.Base.ColumnView).GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
                 }
 
                 ChangeManagement.frmDCN dcnForm = new ChangeManagement.frmDCN(ref oTools, iDCNID);
                 dcnForm.ShowDialog();
+                dcnForm.Dispose();
             }
             catch (Exception ex)
             {
@@ -115,11 +116,12 @@ namespace Factory_Order
                 // unparsable, -1 when nothing is selected.
                 for (int iCnt = 0; iCnt < iSelectedRows.Length; iCnt++)
                 {
-                    int.TryParse(dsTest.Tables[0].Rows[iSelectedRows[iCnt]]["DCN_ID"].ToString(), out iDCNID);
+                    int.TryParse(dsTest.Tables[0].Rows[(grdCN.FocusedView as DevExpress.XtraGrid.Views.Base.ColumnView).GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
                 }
 
                 ChangeManagement.frmDCN dcnForm = new ChangeManagement.frmDCN(ref oTools, iDCNID);
                 dcnForm.ShowDialog();
+                dcnForm.Dispose();
             }
             catch (Exception ex)
             {

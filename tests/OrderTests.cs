@@ -135,6 +135,12 @@ namespace Tests
 
             Click(f, "tsmEdit");
             Key(f, "C-1", "7");
+            // A line the database refuses keeps every line of the order as it was.
+            Key(f, "C-2", "5000");
+            Kit.Sql("ALTER TABLE FO_DTL ADD CONSTRAINT QTY_LIMIT CHECK (QTY < 1000)");
+            try { Assert.Single(Click(f, "tsmSave", "OK")); }
+            finally { Kit.Sql("ALTER TABLE FO_DTL DROP CONSTRAINT QTY_LIMIT"); }
+            Assert.Equal("C-1 2 1,C-2 5 1", Dtl(iFO));
             Select(f, "C-2");
             Assert.Equal(M("M_287"), Click(f, "nbiRemoveItem", "OK"));
             Assert.Empty(Click(f, "tsmSave"));
@@ -144,7 +150,7 @@ namespace Tests
         });
 
         [Fact]
-        public void EditNewReleaseAndRemoveNeedTheirRight() => Kit.Ui(() =>
+        public void EditNewReleaseCancelAndRemoveNeedTheirRight() => Kit.Ui(() =>
         {
             Kit.Reset();
             int iFO = Kit.Order("FO-1", "P-1", 1, "C-1", 2);
@@ -161,6 +167,13 @@ namespace Tests
                 Kit.Sql("INSERT INTO SM_USER_RIGHTS (LOGIN_NAME, OBJECT_ID, ACCESS) VALUES ('admin', 12, " + i + ")");
             }
             Assert.Equal("FO-1|P-1|admin|1||", Hdr(iFO));
+
+            // Cancelling an order needs the Modify right.
+            int iRel = Kit.Order("FO-2", "P-1", 2, "C-1", 2);
+            Kit.Sql("DELETE FROM SM_USER_RIGHTS WHERE ACCESS = 2");
+            Assert.Contains("Modify", Click(Open(iRel), "nbiCancel", "OK", "OK").Single());
+            Assert.StartsWith("FO-2|P-1|admin|2|", Hdr(iRel));
+            Kit.Sql("INSERT INTO SM_USER_RIGHTS (LOGIN_NAME, OBJECT_ID, ACCESS) VALUES ('admin', 12, 2)");
 
             frmNewFO g = Open(iFO);
             Assert.Empty(Click(g, "tsmEdit"));
