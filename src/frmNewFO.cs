@@ -956,8 +956,6 @@ namespace Factory_Order
                             double dQty = 0;
                             int fostatus = 1;
 
-                            sErrMsg = string.Empty;
-
                             int.TryParse(oDr["PART_ID"].ToString(), out iPart_id);
                             if (oDr["BOM_ID"].ToString() == string.Empty) int.TryParse(oDr["BOM_ID"].ToString(), out iBom_Id);
                             else int.TryParse(oDr["BOM_ID"].ToString(), out iBom_Id);

@@ -76,7 +76,7 @@ namespace Factory_Order
                 {
                     // A value that does not parse sets iDCNID to 0; with no row selected it stays
                     // -1, and the change notice form still opens with that ID.
-                    int.TryParse(dsTest.Tables[0].Rows[(grdCN.FocusedView as DevExpress.XtraGrid.Views.Base.ColumnView).GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
+                    int.TryParse(dsTest.Tables[0].Rows[gridView1.GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
                 }
 
                 ChangeManagement.frmDCN dcnForm = new ChangeManagement.frmDCN(ref oTools, iDCNID);
@@ -116,7 +116,7 @@ namespace Factory_Order
                 // unparsable, -1 when nothing is selected.
                 for (int iCnt = 0; iCnt < iSelectedRows.Length; iCnt++)
                 {
-                    int.TryParse(dsTest.Tables[0].Rows[(grdCN.FocusedView as DevExpress.XtraGrid.Views.Base.ColumnView).GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
+                    int.TryParse(dsTest.Tables[0].Rows[gridView1.GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
                 }
 
                 ChangeManagement.frmDCN dcnForm = new ChangeManagement.frmDCN(ref oTools, iDCNID);

@@ -171,7 +171,7 @@ namespace Tests
             // Cancelling an order needs the Modify right.
             int iRel = Kit.Order("FO-2", "P-1", 2, "C-1", 2);
             Kit.Sql("DELETE FROM SM_USER_RIGHTS WHERE ACCESS = 2");
-            Assert.Contains("Modify", Click(Open(iRel), "nbiCancel", "OK", "OK").Single());
+            Assert.Contains("Modify", Click(Open(iRel), "nbiCancel", "OK").Single());
             Assert.StartsWith("FO-2|P-1|admin|2|", Hdr(iRel));
             Kit.Sql("INSERT INTO SM_USER_RIGHTS (LOGIN_NAME, OBJECT_ID, ACCESS) VALUES ('admin', 12, 2)");
 
