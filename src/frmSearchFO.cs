@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 using System.Reflection;
 using System.Data.SqlClient;
 using System.Drawing.Imaging;
@@ -161,34 +162,34 @@ namespace Factory_Order
 
                         if (((dtpFOcreatedOn.Checked.Equals(true)) && (dtpFOcreatedTo.Checked.Equals(true))))
                         {
-                            sParam = sParam + " AND FH.CREATED_ON  BETWEEN '" + dtpFOcreatedOn.Value.ToString("yyyy/MM/dd") + @" 00:00:00 ' AND  '" + dtpFOcreatedTo.Value.ToString("yyyy/MM/dd") + @" 23:59:59 ' ";
+                            sParam = sParam + " AND FH.CREATED_ON  BETWEEN '" + dtpFOcreatedOn.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + @" 00:00:00 ' AND  '" + dtpFOcreatedTo.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + @" 23:59:59 ' ";
                         }
                         else
                         {
                             if (dtpFOcreatedOn.Checked.Equals(true))
                             {
-                                sParam = sParam + " AND FH.CREATED_ON  >= '" + dtpFOcreatedOn.Value.ToString("yyyy/MM/dd") + " 00:00:00 ' ";
+                                sParam = sParam + " AND FH.CREATED_ON  >= '" + dtpFOcreatedOn.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + " 00:00:00 ' ";
 
                             }
                             else if (dtpFOcreatedTo.Checked.Equals(true))
                             {
-                                sParam = sParam + " AND FH.CREATED_ON  <=  '" + dtpFOcreatedTo.Value.ToString("yyyy/MM/dd") + " 23:59:59 ' ";
+                                sParam = sParam + " AND FH.CREATED_ON  <=  '" + dtpFOcreatedTo.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + " 23:59:59 ' ";
                             }
                         }
 
                         if (((dtpFOreleasedOn.Checked.Equals(true)) && (dtpFOreleasedTo.Checked.Equals(true))))
                         {
-                            sParam = sParam + " AND FH.RELEASED_ON BETWEEN '" + dtpFOreleasedOn.Value.ToString("yyyy/MM/dd") + @" 00:00:00 ' AND  '" + dtpFOreleasedTo.Value.ToString("yyyy/MM/dd") + @" 23:59:59 ' ";
+                            sParam = sParam + " AND FH.RELEASED_ON BETWEEN '" + dtpFOreleasedOn.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + @" 00:00:00 ' AND  '" + dtpFOreleasedTo.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + @" 23:59:59 ' ";
                         }
                         else
                         {
                             if (dtpFOreleasedOn.Checked.Equals(true))
                             {
-                                sParam = sParam + " AND FH.RELEASED_ON  >= '" + dtpFOreleasedOn.Value.ToString("yyyy/MM/dd") + " 00:00:00 ' ";
+                                sParam = sParam + " AND FH.RELEASED_ON  >= '" + dtpFOreleasedOn.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + " 00:00:00 ' ";
                             }
                             else if (dtpFOreleasedTo.Checked.Equals(true))
                             {
-                                sParam = sParam + " AND FH.RELEASED_ON <=  '" + dtpFOreleasedTo.Value.ToString("yyyy/MM/dd") + " 23:59:59 ' ";
+                                sParam = sParam + " AND FH.RELEASED_ON <=  '" + dtpFOreleasedTo.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + " 23:59:59 ' ";
                             }
 
                         }
@@ -898,6 +899,7 @@ namespace Factory_Order
                 oSearch.ShowDialog();
 
                 oDsSearchResults = oSearch.PropDsSearchResults;
+                oSearch.Dispose();
 
                 if (oDsSearchResults != null && oDsSearchResults.Tables.Count > 0 && oDsSearchResults.Tables[0].Rows.Count > 0)
                 {
