@@ -937,7 +937,6 @@ namespace Factory_Order
 
                     if (odTempSet != null && odTempSet.Tables.Count > 0 && odTempSet.Tables[0].Rows.Count > 0)
                     {
-                        iRetVal = -1;
                         sErrMsg = string.Empty;
                         // Details are saved by deleting every FO_DTL row of this order and
                         // inserting the grid rows again. The IF EXISTS guard keeps the delete from
@@ -949,6 +948,8 @@ namespace Factory_Order
 
                         // The delete and every insert run in one ExecuteSQL call, one transaction:
                         // if one insert fails, none of them is kept and the old rows stay.
+                        // iRetVal still holds the header's 1, so each line's status text is set as
+                        // its insert is added.
                         foreach (DataRow oDr in odTempSet.Tables[0].Rows)
                         {
                             int iBom_Id = 0;

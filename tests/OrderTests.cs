@@ -131,6 +131,7 @@ namespace Tests
             Assert.Equal(iFO, Count(sCounter));
             Assert.Equal("FO-9|P-1|admin|1||", Hdr(iFO));
             Assert.Equal("C-1 2 1,C-2 5 1", Dtl(iFO));
+            Assert.Equal("C-1 2 OPEN,C-2 5 OPEN", Shown(f));
             Assert.Equal("OPEN", Txt(f, "txtStatus"));
 
             Click(f, "tsmEdit");
