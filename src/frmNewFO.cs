@@ -84,7 +84,7 @@ namespace Factory_Order
 
                 iRetVal = oCommomSearch.Get_Order(ref oDsOrder, false,ref sMsg);
 
-                if (iRetVal != 1)
+                if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
                     System.Windows.Forms.MessageBox.Show(sMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -132,7 +132,7 @@ namespace Factory_Order
                 oCWEIManager = new Shared.CWEIManager(ref oTools);
                 oForm = this;
                 // A failed initialise result is ignored, and the form still loads.
-                if (oCWEIManager.Initialise("Factory Order.dll", this.Name, ref oForm, ref sMessage) != 1)
+                if (oCWEIManager.Initialise("Factory Order.dll", this.Name, ref oForm, ref sMessage) != (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
                 }
             }
@@ -155,7 +155,7 @@ namespace Factory_Order
                 sSql[0] = "*, SELECT * FROM FO_HDR WHERE FO_ID =" + iFOid;
                 iRetVal = oTools.GetData(oTools.Native, sSql, ref oDsFO, ref sErrMsg);
 
-                if (iRetVal != 1)
+                if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
                     System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -183,7 +183,7 @@ namespace Factory_Order
                         sSql[0] = " *, SELECT ORDER_NO FROM ORDER_MASTER WHERE ORDER_ID = " + iOrder_id;
                         iRetVal = oTools.GetData(oTools.Native, sSql, ref oDsOrder, ref sErrMsg);
 
-                        if (iRetVal != 1)
+                        if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                         {
                             System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
@@ -261,7 +261,7 @@ namespace Factory_Order
 
                         iRetVal = oTools.GetData(oTools.Native, sSql, ref oDsFODTL, ref sErrMsg);
 
-                        if (iRetVal != 1)
+                        if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                         {
                             System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
@@ -592,7 +592,7 @@ namespace Factory_Order
 
                 iRetVal = oTools.GetData(oTools.Native, sMyArray, ref dsPart, ref sErrMsg);
 
-                if (iRetVal != 1)
+                if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
                     System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -611,7 +611,7 @@ namespace Factory_Order
                             BOMUtilities oBOMCachingUtility = new BOMUtilities(ref oTools);
                             iRetVal = oBOMCachingUtility.GetLastCachedBOMView(ref iDispStatus, ref sErrMsg);
 
-                            if (iRetVal != 1)
+                            if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                                 throw new Exception(sErrMsg);
 
                             // The cached view setting decides the explorer's first constructor
@@ -904,7 +904,7 @@ namespace Factory_Order
                     // updates the same header row instead of inserting another one.
                     if (iFOid == 0)
                     {
-                        if (oTools.GetNextID("FO_ID", "SYS_COUNTERS", ref iFOid, ref sErrMsg) < 1)throw new Exception(sErrMsg);
+                        if (oTools.GetNextID("FO_ID", "SYS_COUNTERS", ref iFOid, ref sErrMsg) < (int)WBizLogics.CEnum.ErrorReturn.OK)throw new Exception(sErrMsg);
                     }
                     
                     // This single statement either inserts or updates. The header is inserted when
@@ -929,7 +929,7 @@ namespace Factory_Order
 
                     iRetVal = oTools.ExecuteSQL(oTools.Native, sSql, ref sSql1, ref sErrMsg);
 
-                    if (iRetVal != 1)
+                    if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
                         System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
@@ -998,7 +998,7 @@ namespace Factory_Order
 
                         iRetVal = oTools.ExecuteSQL(oTools.Native, lstDtlSql.ToArray(), ref sSql1, ref sErrMsg);
 
-                        if (iRetVal != 1)
+                        if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                         {
                             System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
@@ -1034,7 +1034,7 @@ namespace Factory_Order
 
                 // The status box is still empty only on the first successful save. That is when
                 // the form moves to OPEN and the explorer tree is refreshed to show the new order.
-                if (iRetVal == 1 && txtStatus.Text == string.Empty)
+                if (iRetVal == (int)WBizLogics.CEnum.ErrorReturn.OK && txtStatus.Text == string.Empty)
                 {
                     txtStatus.Text = "OPEN";
                     this.iStatus = 1;
@@ -1177,7 +1177,7 @@ namespace Factory_Order
 
                     iRetVal = oTools.ExecuteSQL(oTools.Native, sMyArray, ref sSql, ref sErrMsg);
 
-                    if (iRetVal != 1)
+                    if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
                         iStatus = iOldStatus;
                         System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1273,7 +1273,7 @@ namespace Factory_Order
 
                         iRetVal = oTools.ExecuteSQL(oTools.Native, sMyArray, ref sSql, ref sErrMsg);
 
-                        if (iRetVal != 1)
+                        if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                         {
                             iStatus = iOldStatus;
                             System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1406,7 +1406,7 @@ namespace Factory_Order
                     
                     iRetVal = oTools.ExecuteSQL(oTools.Native, sMyArray, ref sSql, ref sErrMsg);
 
-                    if (iRetVal != 1)
+                    if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
                         System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
@@ -1544,7 +1544,7 @@ namespace Factory_Order
                     // when a row comes back. If the call fails, the raw text is kept.
                     sSQL[0] = "*,Mail_MessageInterpret '" + oTools.CompileSQL(sSubject) + "'," + iFOid + ",'FO','SUBJECT',0,0," + oTools.ServerID;
 
-                    if (oTools.GetData(oTools.Native, sSQL, ref odDsTempDs, ref sErrMsg) == 1)
+                    if (oTools.GetData(oTools.Native, sSQL, ref odDsTempDs, ref sErrMsg) == (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
                         if (odDsTempDs != null && odDsTempDs.Tables.Count > 0 && odDsTempDs.Tables[0].Rows.Count > 0)
                         {
@@ -1554,7 +1554,7 @@ namespace Factory_Order
 
                     sSQL[0] = "*,Mail_MessageInterpret '" + oTools.CompileSQL(sMessage) + "'," + iFOid + ",'FO','MESSAGE',0,0," + oTools.ServerID;
 
-                    if (oTools.GetData(oTools.Native, sSQL, ref odDsTempDs, ref sErrMsg) == 1)
+                    if (oTools.GetData(oTools.Native, sSQL, ref odDsTempDs, ref sErrMsg) == (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
                         if (odDsTempDs != null && odDsTempDs.Tables.Count > 0 && odDsTempDs.Tables[0].Rows.Count > 0)
                         {
@@ -1566,7 +1566,7 @@ namespace Factory_Order
                     // tool.
                     iRetVal = oMailTools.SendMail(oTools.CompileSQL(oTools.LoginName), odDataSet, sSubject, sMessage, odDs, 0, "FO", iFOid, Shared.Enumerators.Mail.ExternalMailList.Factory_Order, ref sErrMsg);
 
-                    if (iRetVal != 1)
+                    if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
                         System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
@@ -1638,7 +1638,7 @@ namespace Factory_Order
 
                 iTempRetVal = oTools.GetData(oTools.Native, sSqlName, ref odGenData, ref sErrMsg);
 
-                if (iTempRetVal != 1)
+                if (iTempRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
                     System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -1709,14 +1709,14 @@ namespace Factory_Order
                     }
                 }
 
-                if (iRetVal < 1)
+                if (iRetVal < (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
                     System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 
                 // A zero or negative result has already shown its message. Only a positive result
                 // with a non-empty name replaces the order number box.
-                if (iRetVal >= 1)
+                if (iRetVal >= (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
                     if (sName != string.Empty)
                     {
@@ -1807,7 +1807,7 @@ namespace Factory_Order
 
                 iRetVal = oTools.GetData(oTools.Native, sSql, ref oDsTemp1, ref sErrMsg);
 
-                if (iRetVal != 1)
+                if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
                     System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;

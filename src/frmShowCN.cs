@@ -39,7 +39,7 @@ namespace Factory_Order
                 oExternalForm = this;
 
                 if (!(oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,
-                    this.Name, ref oExternalForm, ref sResult) == 1))
+                    this.Name, ref oExternalForm, ref sResult) == (int)WBizLogics.CEnum.ErrorReturn.OK))
                 {
                 }
             }

@@ -61,14 +61,14 @@ namespace Tests
         {
             string[] sOut = null;
             string sErr = string.Empty;
-            Assert.True(Tools.ExecuteSQL(Tools.Native, sSql, ref sOut, ref sErr) == 1, sErr);
+            Assert.True(Tools.ExecuteSQL(Tools.Native, sSql, ref sOut, ref sErr) == (int)WBizLogics.CEnum.ErrorReturn.OK, sErr);
         }
 
         public static DataTable Rows(string sSql)
         {
             DataSet oDs = new DataSet();
             string sErr = string.Empty;
-            Assert.True(Tools.GetData(Tools.Native, new[] { "*, " + sSql }, ref oDs, ref sErr) == 1, sErr);
+            Assert.True(Tools.GetData(Tools.Native, new[] { "*, " + sSql }, ref oDs, ref sErr) == (int)WBizLogics.CEnum.ErrorReturn.OK, sErr);
             return oDs.Tables[0];
         }
 

@@ -3,6 +3,7 @@ namespace BOM
     using System;
     using System.Data;
     using Shared;
+    using WBizLogics;
 
     /// <summary>Keeps the BOM explorer view each login used last (USER_BOM_VIEW.VIEW_STATUS: 0 all levels, 1 first level).</summary>
     public class BOMUtilities
@@ -15,9 +16,9 @@ namespace BOM
         {
             DataSet oDs = new DataSet();
             int iRetVal = oTools.GetData(oTools.Native, new string[] { "*, SELECT VIEW_STATUS FROM USER_BOM_VIEW WHERE LOGIN_NAME = @P0" }, ref oDs, ref sErr, oTools.LoginName);
-            if (iRetVal != 1) return iRetVal;
+            if (iRetVal != (int)CEnum.ErrorReturn.OK) return iRetVal;
             iStatus = oDs.Tables[0].Rows.Count == 0 ? 0 : -1 - Convert.ToInt32(oDs.Tables[0].Rows[0]["VIEW_STATUS"]);
-            return 1;
+            return (int)CEnum.ErrorReturn.OK;
         }
 
         /// <summary>Stores the view (0 or 1) for the settings' login. Returns 1, or another value with sErr.</summary>

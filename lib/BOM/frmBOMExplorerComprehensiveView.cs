@@ -4,6 +4,7 @@ namespace BOM
     using System.Data;
     using System.Windows.Forms;
     using Shared;
+    using WBizLogics;
 
     /// <summary>
     /// Shows the lines of a BOM, view 0 every level below it (a child part heading a BOM brings its
@@ -59,7 +60,7 @@ namespace BOM
         {
             string sErr = string.Empty;
             oDtLines.Rows.Clear();
-            if (AddLines(iParentBOMId, 0, ref sErr) != 1)
+            if (AddLines(iParentBOMId, 0, ref sErr) != (int)CEnum.ErrorReturn.OK)
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
@@ -74,16 +75,16 @@ namespace BOM
                 " INNER JOIN PART_MASTER PM ON PM.PART_ID = BD.CHILD_PART_ID" +
                 " LEFT JOIN GENEALOGY G ON G.GENO_KEY = PM.GENO_KEY" +
                 " WHERE BD.BOM_ID = @P0 ORDER BY PM.PART_NO" }, ref oDs, ref sErr, iBOMId);
-            if (iRetVal != 1) return iRetVal;
+            if (iRetVal != (int)CEnum.ErrorReturn.OK) return iRetVal;
 
             foreach (DataRow oRow in oDs.Tables[0].Rows)
             {
                 oDtLines.Rows.Add(new string(' ', 4 * iLevel) + oRow["PART_NO"], oRow["PART_DESC"], oRow["GENEALOGY_STRING"], oRow["DISPLAY_QTY"],
                     oRow["PARENT_PART_ID"], oRow["BOM_ID"], oRow["CHILD_PART_ID"], oRow["PART_NO"]);
                 if (iView == 0 && oRow["CHILD_BOM_ID"] != DBNull.Value
-                    && (iRetVal = AddLines(Convert.ToInt32(oRow["CHILD_BOM_ID"]), iLevel + 1, ref sErr)) != 1) return iRetVal;
+                    && (iRetVal = AddLines(Convert.ToInt32(oRow["CHILD_BOM_ID"]), iLevel + 1, ref sErr)) != (int)CEnum.ErrorReturn.OK) return iRetVal;
             }
-            return 1;
+            return (int)CEnum.ErrorReturn.OK;
         }
 
         /// <summary>BOMFO gets one table of the selected lines, without the ITEM column.</summary>
@@ -97,7 +98,7 @@ namespace BOM
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             string sErr = string.Empty;
-            if (new BOMUtilities(ref oTools).CacheBOMView(iView, ref sErr) != 1)
+            if (new BOMUtilities(ref oTools).CacheBOMView(iView, ref sErr) != (int)CEnum.ErrorReturn.OK)
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             base.OnFormClosed(e);
         }

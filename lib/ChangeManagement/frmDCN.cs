@@ -4,6 +4,7 @@ namespace ChangeManagement
     using System.Data;
     using System.Windows.Forms;
     using Shared;
+    using WBizLogics;
 
     /// <summary>Shows one change note (DCN_MST) with the parts it names and their revisions.</summary>
     public class frmDCN : Form
@@ -47,7 +48,7 @@ namespace ChangeManagement
             string sErr = string.Empty;
             if (oTools.GetData(oTools.Native, new string[] { "NOTE, SELECT DCN_REF_NO, DCN_DESC FROM DCN_MST WHERE DCN_ID = @P0",
                 "PARTS, SELECT PM.PART_NO, PM.PART_DESC, CO.REVISION_NO FROM DCN_OBJECTS CO INNER JOIN PART_MASTER PM ON PM.PART_ID = CO.OBJECT_ID" +
-                " WHERE CO.DCN_ID = @P0 AND CO.OBJECT_TYPE = @P1 ORDER BY PM.PART_NO" }, ref oDs, ref sErr, iDCNId, (int)WBizLogics.CEnum.BUSINESSOBJTYPE.PART) != 1)
+                " WHERE CO.DCN_ID = @P0 AND CO.OBJECT_TYPE = @P1 ORDER BY PM.PART_NO" }, ref oDs, ref sErr, iDCNId, (int)WBizLogics.CEnum.BUSINESSOBJTYPE.PART) != (int)CEnum.ErrorReturn.OK)
             {
                 lblRefNo.Text = sErr;
                 return;

@@ -6,6 +6,7 @@ namespace NumberGenerator
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
     using Shared;
+    using WBizLogics;
 
     /// <summary>Makes document numbers from the templates in NGEN_TEMPLATE_MASTER.</summary>
     public class NumberGen
@@ -26,24 +27,24 @@ namespace NumberGenerator
             {
                 if (sBy == "MODULE")
                 {
-                    if (oTools.GetData(oTools.Native, new string[] { "*, SELECT TEMPLATE_ID, TEMPLATE_NAME, TEMPLATE_FORMAT FROM NGEN_TEMPLATE_MASTER WHERE MODULE_ID = @P0 ORDER BY TEMPLATE_NAME" }, ref oDs, ref sErr, iId) != 1)
-                        return 0;
+                    if (oTools.GetData(oTools.Native, new string[] { "*, SELECT TEMPLATE_ID, TEMPLATE_NAME, TEMPLATE_FORMAT FROM NGEN_TEMPLATE_MASTER WHERE MODULE_ID = @P0 ORDER BY TEMPLATE_NAME" }, ref oDs, ref sErr, iId) != (int)CEnum.ErrorReturn.OK)
+                        return (int)CEnum.ErrorReturn.Failed;
                     frmPick oPick = new frmPick("Number Templates", oDs.Tables[0], "TEMPLATE_NAME", false);
                     if (oPick.ShowDialog() != DialogResult.OK || oPick.Selected.Rows.Count == 0)
                     {
                         sErr = "No number template was chosen.";
-                        return 0;
+                        return (int)CEnum.ErrorReturn.Failed;
                     }
                     iTemplateId = Convert.ToInt32(oPick.Selected.Rows[0]["TEMPLATE_ID"]);
                     iSelectedTemplateId = iTemplateId;
                 }
 
-                if (oTools.GetData(oTools.Native, new string[] { "*, SELECT TEMPLATE_FORMAT FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @P0" }, ref oDs, ref sErr, iTemplateId) != 1)
-                    return 0;
+                if (oTools.GetData(oTools.Native, new string[] { "*, SELECT TEMPLATE_FORMAT FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @P0" }, ref oDs, ref sErr, iTemplateId) != (int)CEnum.ErrorReturn.OK)
+                    return (int)CEnum.ErrorReturn.Failed;
                 if (oDs.Tables[0].Rows.Count == 0)
                 {
                     sErr = "There is no number template " + iTemplateId + ".";
-                    return 0;
+                    return (int)CEnum.ErrorReturn.Failed;
                 }
 
                 int iNo = RaiseLastNo(iTemplateId);
@@ -57,12 +58,12 @@ namespace NumberGenerator
                 oDsUpdateFlags.Tables[0].Columns.Add("TEMPLATE_ID", typeof(int));
                 oDsUpdateFlags.Tables[0].Columns.Add("LAST_NO", typeof(int));
                 oDsUpdateFlags.Tables[0].Rows.Add(iTemplateId, iNo);
-                return 1;
+                return (int)CEnum.ErrorReturn.OK;
             }
             catch (Exception ex)
             {
                 sErr = ex.Message;
-                return 0;
+                return (int)CEnum.ErrorReturn.Failed;
             }
         }
 

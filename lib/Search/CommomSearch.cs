@@ -3,6 +3,7 @@ namespace Search
     using System;
     using System.Data;
     using Shared;
+    using WBizLogics;
 
     /// <summary>The product's common search dialogs.</summary>
     public class CommomSearch
@@ -19,7 +20,7 @@ namespace Search
         {
             DataSet oDsOrders = new DataSet();
             int iRetVal = oTools.GetData(oTools.Native, new string[] { "*, SELECT ORDER_NO, ORDER_ID FROM ORDER_MASTER ORDER BY ORDER_NO" }, ref oDsOrders, ref sMsg);
-            if (iRetVal != 1) return iRetVal;
+            if (iRetVal != (int)CEnum.ErrorReturn.OK) return iRetVal;
 
             using (frmPick oPick = new frmPick("Search Project", oDsOrders.Tables[0], "ORDER_NO", bMultiSelect))
             {
@@ -27,7 +28,7 @@ namespace Search
                 oDs = new DataSet();
                 oDs.Tables.Add(oPick.Selected);
             }
-            return 1;
+            return (int)CEnum.ErrorReturn.OK;
         }
     }
 }

@@ -5,6 +5,7 @@ namespace Shared
     using System.Data;
     using System.Reflection;
     using System.Windows.Forms;
+    using WBizLogics;
 
     /// <summary>Applies the custom control properties stored in FORM_CUSTOM_PROPERTIES to a form.</summary>
     public class CWEIManager
@@ -24,7 +25,7 @@ namespace Shared
 
             try
             {
-                if (oTools.GetData(oTools.Native, sSql, ref oDs, ref sResult, sModule, sForm) != 1) return 0;
+                if (oTools.GetData(oTools.Native, sSql, ref oDs, ref sResult, sModule, sForm) != (int)CEnum.ErrorReturn.OK) return (int)CEnum.ErrorReturn.Failed;
 
                 Form oWindow = (Form)oForm;
                 foreach (DataRow oRow in oDs.Tables[0].Rows)
@@ -38,12 +39,12 @@ namespace Shared
                     PropertyDescriptor oProperty = TypeDescriptor.GetProperties(oTarget)[oRow["PROPERTY_NAME"].ToString()];
                     oProperty.SetValue(oTarget, oProperty.Converter.ConvertFromInvariantString(oRow["PROPERTY_VALUE"].ToString()));
                 }
-                return 1;
+                return (int)CEnum.ErrorReturn.OK;
             }
             catch (Exception ex)
             {
                 sResult = ex.Message;
-                return 0;
+                return (int)CEnum.ErrorReturn.Failed;
             }
         }
     }

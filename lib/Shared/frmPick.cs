@@ -3,6 +3,7 @@ namespace Shared
     using System;
     using System.Data;
     using System.Windows.Forms;
+    using WBizLogics;
 
     /// <summary>
     /// The product's pick list: the rows of a table in a grid, narrowed by a typed prefix of one
@@ -64,7 +65,7 @@ namespace Shared
         {
             DataSet oDs = null;
             string sErr = string.Empty;
-            if (oTools.GetData(oTools.Native, new string[] { sSql }, ref oDs, ref sErr, oValues) == 1) return oDs.Tables[0];
+            if (oTools.GetData(oTools.Native, new string[] { sSql }, ref oDs, ref sErr, oValues) == (int)CEnum.ErrorReturn.OK) return oDs.Tables[0];
             MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return new DataTable();
         }

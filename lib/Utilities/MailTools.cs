@@ -7,6 +7,7 @@ namespace Utilities
     using System.Net.Mail;
     using Shared;
     using Shared.Enumerators;
+    using WBizLogics;
 
     /// <summary>Sends the product's mails through SmtpClient as the settings set it.</summary>
     public class MailTools
@@ -24,9 +25,9 @@ namespace Utilities
             DataSet oDsExternal = null;
             try
             {
-                if (oTools.GetData(oTools.Native, new string[] { "*, SELECT EMAIL FROM USER_MASTER WHERE LOGIN_NAME = @P0" }, ref oDsFrom, ref sErr, sFromLogin) != 1 ||
-                    oTools.GetData(oTools.Native, new string[] { "*, SELECT EMAIL FROM EXTERNAL_MAIL_LIST WHERE LIST_ID = @P0" }, ref oDsExternal, ref sErr, (int)eExternalList) != 1)
-                    return 0;
+                if (oTools.GetData(oTools.Native, new string[] { "*, SELECT EMAIL FROM USER_MASTER WHERE LOGIN_NAME = @P0" }, ref oDsFrom, ref sErr, sFromLogin) != (int)CEnum.ErrorReturn.OK ||
+                    oTools.GetData(oTools.Native, new string[] { "*, SELECT EMAIL FROM EXTERNAL_MAIL_LIST WHERE LIST_ID = @P0" }, ref oDsExternal, ref sErr, (int)eExternalList) != (int)CEnum.ErrorReturn.OK)
+                    return (int)CEnum.ErrorReturn.Failed;
 
                 using (MailMessage oMail = new MailMessage())
                 {
@@ -51,12 +52,12 @@ namespace Utilities
                         oSmtp.Send(oMail);
                     }
                 }
-                return 1;
+                return (int)CEnum.ErrorReturn.OK;
             }
             catch (Exception ex)
             {
                 sErr = ex.Message;
-                return 0;
+                return (int)CEnum.ErrorReturn.Failed;
             }
         }
     }

@@ -4,6 +4,7 @@ namespace WSecurity
     using System.Data;
     using Shared;
     using Shared.Enumerators;
+    using WBizLogics;
 
     /// <summary>Checks a login's rights on an object type (SM_USER_RIGHTS).</summary>
     public class CSecurity
@@ -19,7 +20,7 @@ namespace WSecurity
             DataSet oDs = null;
             string[] sSql = { "*, SELECT ACCESS FROM SM_USER_RIGHTS WHERE LOGIN_NAME = @P0 AND OBJECT_ID = @P1 AND ACCESS = @P2" };
 
-            if (oTools.GetData(oTools.Native, sSql, ref oDs, ref sErr, sLogin, (int)eObject, (int)eAccess) != 1) return false;
+            if (oTools.GetData(oTools.Native, sSql, ref oDs, ref sErr, sLogin, (int)eObject, (int)eAccess) != (int)CEnum.ErrorReturn.OK) return false;
             if (oDs.Tables[0].Rows.Count > 0) return true;
 
             sErr = sLogin + " has no " + eAccess + " right on " + eObject + ".";
