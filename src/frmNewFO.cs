@@ -218,16 +218,16 @@ namespace Factory_Order
                     // not for cancelled ones.
                     switch (iStatus)
                     {
-                        case 1:
+                        case (int)WBizLogics.CEnum.FOStatus.Open:
                             txtStatus.Text = "OPEN";
                             tsmEdit.Enabled = true;
                             break;
 
-                        case 3:
+                        case (int)WBizLogics.CEnum.FOStatus.Cancelled:
                             txtStatus.Text = "CANCELLED";
                             break;
 
-                        case 2:
+                        case (int)WBizLogics.CEnum.FOStatus.Released:
                             txtStatus.Text = "RELEASED";
                             tsmEdit.Enabled = true;
                             break;                    
@@ -280,15 +280,15 @@ namespace Factory_Order
                                 int.TryParse(drTemp["STATUS"].ToString(), out iStatus);
                                 switch (iStatus)
                                 {
-                                    case 1:
+                                    case (int)WBizLogics.CEnum.FOStatus.Open:
                                         drTemp["P_STATUS"] = "OPEN";
                                         break;
 
-                                    case 2:
+                                    case (int)WBizLogics.CEnum.FOStatus.Released:
                                         drTemp["P_STATUS"] = "RELEASED";
                                         break;
 
-                                    case 3:
+                                    case (int)WBizLogics.CEnum.FOStatus.Cancelled:
                                         drTemp["P_STATUS"] = "CANCELLED";
                                         break;
                                 }
@@ -383,17 +383,17 @@ namespace Factory_Order
                 // orders can only cancel parts. Cancelled orders cannot be saved.
                 switch (iStatus)
                 {
-                    case 1:
+                    case (int)WBizLogics.CEnum.FOStatus.Open:
                         nbiAddItem.Enabled = true;
                         nbiRemoveItem.Enabled = true;
                         nbiCancelItem.Enabled = false;
                         break;
 
-                    case 3:
+                    case (int)WBizLogics.CEnum.FOStatus.Cancelled:
                         tsmSave.Enabled = false;                  
                         break;
 
-                    case 2:
+                    case (int)WBizLogics.CEnum.FOStatus.Released:
                         nbiAddItem.Enabled = false;
                         nbiRemoveItem.Enabled = false;
                         nbiCancelItem.Enabled = true;                   
@@ -466,19 +466,19 @@ namespace Factory_Order
                     // order therefore never allows add or remove, whatever is selected.
                     switch (iStatus)
                     {
-                        case 1:
+                        case (int)WBizLogics.CEnum.FOStatus.Open:
                             cmnuAddItem.Enabled = true;
                             cmnuRemoveItem.Enabled = true;
                             cmnuCancelItem.Enabled = false;                            
                             break;
 
-                        case 2:
+                        case (int)WBizLogics.CEnum.FOStatus.Released:
                             cmnuAddItem.Enabled = false;
                             cmnuRemoveItem.Enabled = false;
                             cmnuCancelItem.Enabled = true;                            
                             break;
 
-                        case 3:
+                        case (int)WBizLogics.CEnum.FOStatus.Cancelled:
                             cmnuAddItem.Enabled = false;                            
                             cmnuCancelItem.Enabled = false;
                             cmnuRemoveItem.Enabled = false;                            
@@ -496,7 +496,7 @@ namespace Factory_Order
                 // and any non-released order with rows offers it again even after the status
                 // rules.
                 if (gridPartAdd.DefaultView.RowCount == 0) cmnuRemoveItem.Enabled = false;                
-                else if (iStatus != 2) cmnuRemoveItem.Enabled = true;
+                else if (iStatus != (int)WBizLogics.CEnum.FOStatus.Released) cmnuRemoveItem.Enabled = true;
                 #endregion "Enable disable Menu items"
             }
             catch (Exception ex)
@@ -857,18 +857,18 @@ namespace Factory_Order
                 // the box is still empty, stores 1 (OPEN).
                 if (txtStatus.Text == string.Empty)
                 {
-                    iStatus = 1;
+                    iStatus = (int)WBizLogics.CEnum.FOStatus.Open;
                 }
                 else
                 {
                     if (txtStatus.Text == "OPEN")
-                        iStatus = 1;
+                        iStatus = (int)WBizLogics.CEnum.FOStatus.Open;
 
                     if (txtStatus.Text == "RELEASED")
-                        iStatus = 2;
+                        iStatus = (int)WBizLogics.CEnum.FOStatus.Released;
 
                     if (txtStatus.Text == "CANCELLED")
-                        iStatus = 3;
+                        iStatus = (int)WBizLogics.CEnum.FOStatus.Cancelled;
                 }
 
                 if (txtFONumber.Text == string.Empty || txtProjNo.Text == string.Empty)
@@ -955,7 +955,7 @@ namespace Factory_Order
                             int iBom_Id = 0;
                             int iPart_id = 0;
                             double dQty = 0;
-                            int fostatus = 1;
+                            int fostatus = (int)WBizLogics.CEnum.FOStatus.Open;
 
                             int.TryParse(oDr["PART_ID"].ToString(), out iPart_id);
                             if (oDr["BOM_ID"].ToString() == string.Empty) int.TryParse(oDr["BOM_ID"].ToString(), out iBom_Id);
@@ -968,11 +968,11 @@ namespace Factory_Order
                             // is 2, CANCELLED is 3. Any other text, including the empty value of a
                             // newly added row, keeps the default of 1.
                             if (oDr["P_STATUS"].ToString() == "OPEN")
-                                fostatus = 1;
+                                fostatus = (int)WBizLogics.CEnum.FOStatus.Open;
                             if (oDr["P_STATUS"].ToString() == "RELEASED")
-                                fostatus = 2;
+                                fostatus = (int)WBizLogics.CEnum.FOStatus.Released;
                             if (oDr["P_STATUS"].ToString() == "CANCELLED")
-                                fostatus = 3;
+                                fostatus = (int)WBizLogics.CEnum.FOStatus.Cancelled;
 
                             lstDtlSql.Add(" INSERT INTO FO_DTL (FO_ID, PART_ID, BOM_ID, QTY, STATUS) VALUES " +
                                       " (" + iFOid + "," + iPart_id + "," + iBom_Id + "," + dQty + "," + fostatus + ")");
@@ -981,15 +981,15 @@ namespace Factory_Order
                             {
                                 switch (fostatus)
                                 {
-                                    case 1:
+                                    case (int)WBizLogics.CEnum.FOStatus.Open:
                                         oDr["P_STATUS"] = "OPEN";
                                         break;
 
-                                    case 2:
+                                    case (int)WBizLogics.CEnum.FOStatus.Released:
                                         oDr["P_STATUS"] = "RELEASED";
                                         break;
 
-                                    case 3:
+                                    case (int)WBizLogics.CEnum.FOStatus.Cancelled:
                                         oDr["P_STATUS"] = "CANCELLED";
                                         break;
                                 }
@@ -1037,7 +1037,7 @@ namespace Factory_Order
                 if (iRetVal == (int)WBizLogics.CEnum.ErrorReturn.OK && txtStatus.Text == string.Empty)
                 {
                     txtStatus.Text = "OPEN";
-                    this.iStatus = 1;
+                    this.iStatus = (int)WBizLogics.CEnum.FOStatus.Open;
                     UIOperations.ExplorerViewOperations(UIOperations.ExpViewOprTypes.ExpViewRefresh);
                 }
                 EnableNav_Bar();
@@ -1155,7 +1155,7 @@ namespace Factory_Order
 
                 // An order that is already released is not released again, which keeps the
                 // original release user and time.
-                if (iStatus == 2)
+                if (iStatus == (int)WBizLogics.CEnum.FOStatus.Released)
                 {
                     System.Windows.Forms.MessageBox.Show(WMsg.MsgManager.GetMessage("M_1109"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -1163,7 +1163,7 @@ namespace Factory_Order
 
                 if (System.Windows.Forms.MessageBox.Show(WMsg.MsgManager.GetMessage("M_262"), oTools.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    iStatus = 2;
+                    iStatus = (int)WBizLogics.CEnum.FOStatus.Released;
                     oTools.GetDate(ref sDateTime, ref sErrMsg);
 
                     sMyArray[0] = " UPDATE FO_HDR SET " +
@@ -1256,13 +1256,13 @@ namespace Factory_Order
 
                 // Cancel is refused only for open orders. Any other status, including a released
                 // order, can be cancelled.
-                if (iStatus != 1)
+                if (iStatus != (int)WBizLogics.CEnum.FOStatus.Open)
                 {
                     if (System.Windows.Forms.MessageBox.Show(WMsg.MsgManager.GetMessage("M_313"), oTools.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
                         // Both the header and every detail row are set to 3 (CANCELLED) by the two
                         // statements passed together.
-                        iStatus = 3;
+                        iStatus = (int)WBizLogics.CEnum.FOStatus.Cancelled;
                         sMyArray[0] = "UPDATE FO_HDR SET " +                                      
                                       " FO_STATUS =" + iStatus +
                                       " WHERE FO_ID = " + iFOid;
@@ -1391,7 +1391,7 @@ namespace Factory_Order
                 }
 
                 // Released orders cannot be deleted; they can only be cancelled.
-                if (iStatus == 2)
+                if (iStatus == (int)WBizLogics.CEnum.FOStatus.Released)
                 {
                     System.Windows.Forms.MessageBox.Show(WMsg.MsgManager.GetMessage("M_1110"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -1464,7 +1464,7 @@ namespace Factory_Order
 
                // A cancelled order is final on this screen, so every action that changes it is
                // switched off.
-               if (iStatus == 3)
+               if (iStatus == (int)WBizLogics.CEnum.FOStatus.Cancelled)
                 {
                     nbiAddItem.Enabled = false;
                     nbiRemoveItem.Enabled = false;
@@ -1479,13 +1479,13 @@ namespace Factory_Order
                     btnDelProj.Enabled = false;
                     btnFONumber.Enabled = false;
                 }              
-                else if (iStatus == 1)
+                else if (iStatus == (int)WBizLogics.CEnum.FOStatus.Open)
                 {
                     nbiSentMail.Enabled = true;
                     nbiRelease.Enabled = true;
                     nbiRemove.Enabled = true;
                 }
-                else if (iStatus == 2)
+                else if (iStatus == (int)WBizLogics.CEnum.FOStatus.Released)
                 {
                     nbiSentMail.Enabled = true;
                     nbiRelease.Enabled = true;
@@ -1519,7 +1519,7 @@ namespace Factory_Order
             {
                 // Mail is sent only for an open order. Both the box text and the status field must
                 // say so.
-                if (txtStatus.Text == "OPEN" && iStatus == 1)
+                if (txtStatus.Text == "OPEN" && iStatus == (int)WBizLogics.CEnum.FOStatus.Open)
                 {
                     Workflow.FrmNotifications oNotification = new FrmNotifications(ref oTools, (int)WBizLogics.CEnum.BUSINESSOBJTYPE.FACTORYORDER);
                     oNotification.ShowDialog();
