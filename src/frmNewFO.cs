@@ -76,7 +76,6 @@ namespace Factory_Order
         {
             DataSet oDsOrder = new DataSet();
             string sMsg = string.Empty;
-            string sWhereClause = string.Empty;
             try
             {
                 int iRetVal;
@@ -248,7 +247,6 @@ namespace Factory_Order
                         // on it, unchanged.
                         int iStatus = 0;
                         DataSet oDsFODTL = new DataSet();
-                        DataRow dr;
 
                         sSql[0] = "*, SELECT BH.BOM_ID, PM.PART_ID, PM2.PART_NO AS PARENT_PART_ID, PM.PART_NO, PM.PART_DESC, " +
                                           " G.GENEALOGY_STRING,  FD.QTY AS DISPLAY_QTY, FD.STATUS " +
@@ -559,8 +557,7 @@ namespace Factory_Order
         {
             try
             {
-                EventArgs odEvent = null;
-                cmnuAddItem_Click(sender, odEvent);
+                cmnuAddItem_Click(sender, null);
             }
             catch
             { 
@@ -572,13 +569,11 @@ namespace Factory_Order
             #region "Click Event for Cmnu Item - Add Item"
 
             DataTable dTable = new DataTable();
-            DataSet dsBOM = new DataSet();
             DataSet dsPart = new DataSet();
             string[] sMyArray = new string[2];
             string sErrMsg = string.Empty;
             int iRetVal = -1 ;
             int iBOM_ID = 0;
-            string sMsg = string.Empty;
             bool isColAdded = false;
 
             try
@@ -749,8 +744,7 @@ namespace Factory_Order
         {
             try
             {
-                EventArgs odEvent = null;
-                cmnuRemoveItem_Click(sender, odEvent);
+                cmnuRemoveItem_Click(sender, null);
             }
             catch
             { 
@@ -958,8 +952,7 @@ namespace Factory_Order
                             int fostatus = (int)WBizLogics.CEnum.FOStatus.Open;
 
                             int.TryParse(oDr["PART_ID"].ToString(), out iPart_id);
-                            if (oDr["BOM_ID"].ToString() == string.Empty) int.TryParse(oDr["BOM_ID"].ToString(), out iBom_Id);
-                            else int.TryParse(oDr["BOM_ID"].ToString(), out iBom_Id);
+                            int.TryParse(oDr["BOM_ID"].ToString(), out iBom_Id);
                             // A quantity that does not parse, such as an empty cell, is saved as
                             // 0.
                             double.TryParse(oDr["DISPLAY_QTY"].ToString(), out dQty);
@@ -1062,8 +1055,7 @@ namespace Factory_Order
         {
             try
             {
-                EventArgs oEvent = null;
-                cmnuCancelItem_Click(sender, oEvent); 
+                cmnuCancelItem_Click(sender, null);
             }
             catch (Exception)
             {
@@ -1127,8 +1119,6 @@ namespace Factory_Order
             string sErrMsg = string.Empty;
             string[] sMyArray = new string[2];
             string sDateTime = string.Empty;
-            string sDate = string.Empty;
-            DataSet oDsExpViewTree = new DataSet();
             bool bIsAccessable = false;
             int iOldStatus = iStatus;
             try
@@ -1367,7 +1357,6 @@ namespace Factory_Order
             string[] sMyArray = new string[2];
             string sErrMsg = string.Empty;
             string[] sSql = new string[2];
-            EventArgs odEvent = null;
             try
             {
                 if (oCSecurity == null)
@@ -1416,7 +1405,7 @@ namespace Factory_Order
                         // After the delete, the form is reset through the Clear handler. The
                         // creator fields are cleared separately because Clear does not blank them
                         // in any way that this path relies on.
-                        tsmClear_Click(sender, odEvent);
+                        tsmClear_Click(sender, null);
                         txtCreatedBy.Text = string.Empty;
                         deCreatedOn.Text = string.Empty;
                         UIOperations.ExplorerViewOperations(UIOperations.ExpViewOprTypes.ExpViewRefresh);
@@ -1507,12 +1496,10 @@ namespace Factory_Order
             DataSet odDs = null;
             DataSet odDsTempDs = null;
             int iRetVal = -1;
-            string[] sSQLs = null;
             string[] sSQL = new string[2];
             string sErrMsg = string.Empty;
             string sSubject = string.Empty;
             string sMessage = string.Empty;
-            string sMessagebody = string.Empty;
             Utilities.MailTools oMailTools = new MailTools(ref oTools);
 
             try
@@ -1769,7 +1756,6 @@ namespace Factory_Order
             DataTable odTable = new DataTable();
             DataSet oDsTemp = new DataSet();
             DataSet oDsTemp1 = new DataSet();
-            string sStatus = string.Empty;
             int iRetVal = -1;
             string[] sSql = new string[2];
             string sErrMsg = string.Empty;

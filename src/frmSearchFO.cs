@@ -60,7 +60,6 @@ namespace Factory_Order
         private void btnSearchProject_Click(object sender, EventArgs e)
         {
             DataSet oDs_OrderSearch = new DataSet();            
-            string sSearchType = string.Empty;
             string sSearchString = string.Empty;
             try
             {
@@ -110,10 +109,8 @@ namespace Factory_Order
             int iRetVal = -1;
             string sStatus = string.Empty;
             string sParam = string.Empty;
-            string sSearchString = string.Empty;
             string[] sqlQry = new string[2];
             string sErr = String.Empty;
-            string sQryVal = String.Empty;
             string sLookFor = string.Empty;
             string sLookValue = string.Empty;
 
@@ -375,7 +372,7 @@ namespace Factory_Order
                 oFormReference = this;
                 string sErrMsg = string.Empty;
 
-                int i = oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oFormReference, ref sErrMsg);
+                oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oFormReference, ref sErrMsg);
 
                 #endregion
 
@@ -533,7 +530,7 @@ namespace Factory_Order
                         invisible();
                     }
 
-                    tsbtnSelect.Enabled = grdFOSearch.DefaultView.RowCount > 0 ? true : false;
+                    tsbtnSelect.Enabled = grdFOSearch.DefaultView.RowCount > 0;
                 }
             }
             catch (Exception ex)
