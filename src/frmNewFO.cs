@@ -570,7 +570,7 @@ namespace Factory_Order
 
             DataTable dTable = new DataTable();
             DataSet dsPart = new DataSet();
-            string[] sMyArray = new string[2];
+            string[] sSql = new string[2];
             string sErrMsg = string.Empty;
             int iRetVal = -1 ;
             int iBOM_ID = 0;
@@ -581,11 +581,11 @@ namespace Factory_Order
 
                 // The project number is looked up as a part number, and its BOM header supplies
                 // the parent BOM shown in the explorer.
-                sMyArray[0] = "*, SELECT BH.BOM_ID, PM.PART_ID " +
+                sSql[0] = "*, SELECT BH.BOM_ID, PM.PART_ID " +
                               " FROM BOM_HDR BH LEFT JOIN PART_MASTER PM ON BH.PARENT_PART_ID = PM.PART_ID" +
                               " WHERE PM.PART_NO= '" + oTools.CompileSQL(sOrderNo) + "'";
 
-                iRetVal = oTools.GetData(oTools.Native, sMyArray, ref dsPart, ref sErrMsg);
+                iRetVal = oTools.GetData(oTools.Native, sSql, ref dsPart, ref sErrMsg);
 
                 if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
@@ -841,7 +841,7 @@ namespace Factory_Order
             int.TryParse(txtFONumber.Text.ToString(), out iFOnumber);
             int iRetVal = -1;
             string sErrMsg = string.Empty;
-            string[] sSql1 = null;
+            string[] sOut = null;
             int iStatus = -1;
             DataSet odTempSet = new DataSet();
 
@@ -921,7 +921,7 @@ namespace Factory_Order
                      sSql[0] += " FO_STATUS = " + iStatus + " " +
                                       " WHERE FO_ID = " + iFOid ;
 
-                    iRetVal = oTools.ExecuteSQL(oTools.Native, sSql, ref sSql1, ref sErrMsg);
+                    iRetVal = oTools.ExecuteSQL(oTools.Native, sSql, ref sOut, ref sErrMsg);
 
                     if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
@@ -989,7 +989,7 @@ namespace Factory_Order
                             }
                         }
 
-                        iRetVal = oTools.ExecuteSQL(oTools.Native, lstDtlSql.ToArray(), ref sSql1, ref sErrMsg);
+                        iRetVal = oTools.ExecuteSQL(oTools.Native, lstDtlSql.ToArray(), ref sOut, ref sErrMsg);
 
                         if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                         {
@@ -1115,9 +1115,9 @@ namespace Factory_Order
         private void nbiRelease_LinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
         {
             int iRetVal = -1;
-            string[] sSql = new string[2];
+            string[] sOut = new string[2];
             string sErrMsg = string.Empty;
-            string[] sMyArray = new string[2];
+            string[] sSql = new string[2];
             string sDateTime = string.Empty;
             bool bIsAccessable = false;
             int iOldStatus = iStatus;
@@ -1156,16 +1156,16 @@ namespace Factory_Order
                     iStatus = (int)WBizLogics.CEnum.FOStatus.Released;
                     oTools.GetDate(ref sDateTime, ref sErrMsg);
 
-                    sMyArray[0] = " UPDATE FO_HDR SET " +
+                    sSql[0] = " UPDATE FO_HDR SET " +
                                   " RELEASED_BY = '" + oTools.CompileSQL(oTools.LoginName.ToString()) + "', " +
                                   " RELEASED_ON = '" + Convert.ToDateTime(sDateTime.ToString()).ToString("yyyy/MMM/dd HH:mm", CultureInfo.CreateSpecificCulture("en-US")) + "', " +
                                   " FO_STATUS =" + iStatus + " WHERE FO_ID =" + iFOid;
 
                     // The header and all of its detail rows are moved to status 2 in the same
                     // ExecuteSQL call. This keeps the line statuses in step with the header.
-                    sMyArray[1] = " UPDATE FO_DTL SET STATUS = " + iStatus + " WHERE FO_ID =" + iFOid;
+                    sSql[1] = " UPDATE FO_DTL SET STATUS = " + iStatus + " WHERE FO_ID =" + iFOid;
 
-                    iRetVal = oTools.ExecuteSQL(oTools.Native, sMyArray, ref sSql, ref sErrMsg);
+                    iRetVal = oTools.ExecuteSQL(oTools.Native, sSql, ref sOut, ref sErrMsg);
 
                     if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
@@ -1216,9 +1216,9 @@ namespace Factory_Order
         private void nbiCancel_LinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
         {
             int iRetVal = -1;
-            string[] sSql = new string[2];
+            string[] sOut = new string[2];
             string sErrMsg = string.Empty;
-            string[] sMyArray = new string[2];
+            string[] sSql = new string[2];
             bool bIsAccessable = false;
             int iOldStatus = iStatus;
 
@@ -1253,15 +1253,15 @@ namespace Factory_Order
                         // Both the header and every detail row are set to 3 (CANCELLED) by the two
                         // statements passed together.
                         iStatus = (int)WBizLogics.CEnum.FOStatus.Cancelled;
-                        sMyArray[0] = "UPDATE FO_HDR SET " +                                      
+                        sSql[0] = "UPDATE FO_HDR SET " +                                      
                                       " FO_STATUS =" + iStatus +
                                       " WHERE FO_ID = " + iFOid;
 
-                        sMyArray[1] = "UPDATE FO_DTL SET " +                                      
+                        sSql[1] = "UPDATE FO_DTL SET " +                                      
                                       " STATUS =" + iStatus +
                                       " WHERE FO_ID = " + iFOid;
 
-                        iRetVal = oTools.ExecuteSQL(oTools.Native, sMyArray, ref sSql, ref sErrMsg);
+                        iRetVal = oTools.ExecuteSQL(oTools.Native, sSql, ref sOut, ref sErrMsg);
 
                         if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                         {
@@ -1354,9 +1354,9 @@ namespace Factory_Order
 
             #region "Remove FO"
             bool bIsAccessable = false;
-            string[] sMyArray = new string[2];
-            string sErrMsg = string.Empty;
             string[] sSql = new string[2];
+            string sErrMsg = string.Empty;
+            string[] sOut = new string[2];
             try
             {
                 if (oCSecurity == null)
@@ -1390,10 +1390,10 @@ namespace Factory_Order
                 {
                     // Detail rows are deleted before the header row, in the same call, so that no
                     // FO_DTL rows are left pointing at a header that no longer exists.
-                    sMyArray[0] = " DELETE FROM FO_DTL WHERE FO_ID = " + iFOid;
-                    sMyArray[1] = " DELETE FROM FO_HDR WHERE FO_ID = " + iFOid;
+                    sSql[0] = " DELETE FROM FO_DTL WHERE FO_ID = " + iFOid;
+                    sSql[1] = " DELETE FROM FO_HDR WHERE FO_ID = " + iFOid;
                     
-                    iRetVal = oTools.ExecuteSQL(oTools.Native, sMyArray, ref sSql, ref sErrMsg);
+                    iRetVal = oTools.ExecuteSQL(oTools.Native, sSql, ref sOut, ref sErrMsg);
 
                     if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                     {
@@ -1613,7 +1613,7 @@ namespace Factory_Order
             string sErrMsg = string.Empty;
             string sName = string.Empty;
             DataSet odGenData = new DataSet();
-            DataSet odDTable1 = new DataSet();
+            DataSet oDsFields = new DataSet();
             NumberGenerator.NumberGen oNumberGenerator = new NumberGenerator.NumberGen(ref oTools);
             iSelectedTempl_id = 0;
             int iTempl_id = -1;
@@ -1649,36 +1649,36 @@ namespace Factory_Order
                 #endregion "Template"
 
                 oDsUpdateFlag = new DataSet();
-                if (odDTable1 == null || odDTable1.Tables.Count == 0)
+                if (oDsFields == null || oDsFields.Tables.Count == 0)
                 {
-                    odDTable1.Tables.Add();
-                    odDTable1.Tables[0].Columns.Add("FIELD_NAME", typeof(string));
-                    odDTable1.Tables[0].Columns.Add("VALUE", typeof(string));
-                    odDTable1.AcceptChanges();
+                    oDsFields.Tables.Add();
+                    oDsFields.Tables[0].Columns.Add("FIELD_NAME", typeof(string));
+                    oDsFields.Tables[0].Columns.Add("VALUE", typeof(string));
+                    oDsFields.AcceptChanges();
 
                     // FIELD_NAME is made the primary key so that Rows.Find can locate the PROJ_NO
                     // entry. Find needs a primary key on the table.
-                    odDTable1.Tables[0].PrimaryKey = new DataColumn[] { odDTable1.Tables[0].Columns["FIELD_NAME"] };
-                    odDTable1.AcceptChanges();
+                    oDsFields.Tables[0].PrimaryKey = new DataColumn[] { oDsFields.Tables[0].Columns["FIELD_NAME"] };
+                    oDsFields.AcceptChanges();
                 }
 
-                DataRow dr2 = null;
-                DataRow dr3 = null;
+                DataRow drNew = null;
+                DataRow drFound = null;
                 // The project number is the one field passed to the generator. The existing row is
                 // updated when present, so PROJ_NO never appears twice.
-                dr3 = odDTable1.Tables[0].Rows.Find("PROJ_NO");
-                if (dr3 != null)
+                drFound = oDsFields.Tables[0].Rows.Find("PROJ_NO");
+                if (drFound != null)
                 {
-                    dr3["VALUE"] = txtProjNo.Text.ToString().Trim();
-                    odDTable1.AcceptChanges();
+                    drFound["VALUE"] = txtProjNo.Text.ToString().Trim();
+                    oDsFields.AcceptChanges();
                 }
                 else
                 {
-                    dr2 = odDTable1.Tables[0].NewRow();
-                    dr2["FIELD_NAME"] = "PROJ_NO";
-                    dr2["VALUE"] = txtProjNo.Text.ToString().Trim();
-                    odDTable1.Tables[0].Rows.Add(dr2);
-                    odDTable1.AcceptChanges();
+                    drNew = oDsFields.Tables[0].NewRow();
+                    drNew["FIELD_NAME"] = "PROJ_NO";
+                    drNew["VALUE"] = txtProjNo.Text.ToString().Trim();
+                    oDsFields.Tables[0].Rows.Add(drNew);
+                    oDsFields.AcceptChanges();
                 }
 
                 iRetVal = -1;
@@ -1686,12 +1686,12 @@ namespace Factory_Order
                 // This reads odGenData.Tables[0] without checking it. It relies on the template
                 // query above having returned a table.
                 if (odGenData.Tables[0].Rows.Count > 1)
-                    iRetVal = oNumberGenerator.Generate(Convert.ToInt32(NucleusEnumerators.Nucleus_Objects.FactoryOrder), "MODULE", Type.Missing, ref sName, ref sErrMsg, odDTable1, ref oDsUpdateFlag, ref iSelectedTempl_id);
+                    iRetVal = oNumberGenerator.Generate(Convert.ToInt32(NucleusEnumerators.Nucleus_Objects.FactoryOrder), "MODULE", Type.Missing, ref sName, ref sErrMsg, oDsFields, ref oDsUpdateFlag, ref iSelectedTempl_id);
                 else
                 {
                     if (iTempl_id > 0)
                     {
-                        iRetVal = oNumberGenerator.Generate(iTempl_id, "TEMPLATE", Type.Missing, ref sName, ref sErrMsg, odDTable1, ref oDsUpdateFlag, ref iSelectedTempl_id);
+                        iRetVal = oNumberGenerator.Generate(iTempl_id, "TEMPLATE", Type.Missing, ref sName, ref sErrMsg, oDsFields, ref oDsUpdateFlag, ref iSelectedTempl_id);
                         iTempRetVal = iSelectedTempl_id;
                     }
                 }
@@ -1755,7 +1755,7 @@ namespace Factory_Order
             #region "Click Event for Cmnu Item - Show Change Notes"
             DataTable odTable = new DataTable();
             DataSet oDsTemp = new DataSet();
-            DataSet oDsTemp1 = new DataSet();
+            DataSet oDsCN = new DataSet();
             int iRetVal = -1;
             string[] sSql = new string[2];
             string sErrMsg = string.Empty;
@@ -1791,7 +1791,7 @@ namespace Factory_Order
                             " AND OBJECT_TYPE = " + (int)WBizLogics.CEnum.BUSINESSOBJTYPE.PART + "  INNER JOIN PART_MASTER PM ON PM.PART_ID = CO.OBJECT_ID  AND PM.INT_REV_NO-1 = CO.REVISION_NO" +
                             " WHERE CR_ID IS NULL AND PM.PART_ID = " + iPartId;
 
-                iRetVal = oTools.GetData(oTools.Native, sSql, ref oDsTemp1, ref sErrMsg);
+                iRetVal = oTools.GetData(oTools.Native, sSql, ref oDsCN, ref sErrMsg);
 
                 if (iRetVal != (int)WBizLogics.CEnum.ErrorReturn.OK)
                 {
@@ -1799,25 +1799,25 @@ namespace Factory_Order
                     return;
                 }
 
-                if (oDsTemp1 != null && oDsTemp1.Tables.Count > 0)
+                if (oDsCN != null && oDsCN.Tables.Count > 0)
                 {
-                    if (oDsTemp1.Tables[0].Rows.Count == 0)
+                    if (oDsCN.Tables[0].Rows.Count == 0)
                     {
                         System.Windows.Forms.MessageBox.Show(WMsg.MsgManager.GetMessage("M_2078"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
 
-                    if (oDsTemp1.Tables[0].Rows.Count == 1)
+                    if (oDsCN.Tables[0].Rows.Count == 1)
                     {
-                        int.TryParse(oDsTemp1.Tables[0].Rows[0]["DCN_ID"].ToString(), out iCN_id);
+                        int.TryParse(oDsCN.Tables[0].Rows[0]["DCN_ID"].ToString(), out iCN_id);
 
                         frmDCN odfrmDcn = new frmDCN(ref oTools, iCN_id);
                         odfrmDcn.ShowDialog();
                     }
 
-                    if (oDsTemp1.Tables[0].Rows.Count > 1)
+                    if (oDsCN.Tables[0].Rows.Count > 1)
                     {
-                        frmShowCN oCN = new frmShowCN(ref oTools, ref oDsTemp1);
+                        frmShowCN oCN = new frmShowCN(ref oTools, ref oDsCN);
                         oCN.ShowDialog();
                     }
                 }

@@ -64,8 +64,8 @@ namespace Factory_Order
             try
             {
                 int iReturn;
-                Search.CommomSearch SCApp = new Search.CommomSearch(ref oTools);
-                iReturn = SCApp.Get_Order(ref oDs_OrderSearch, false, ref sSearchString);
+                Search.CommomSearch oCommomSearch = new Search.CommomSearch(ref oTools);
+                iReturn = oCommomSearch.Get_Order(ref oDs_OrderSearch, false, ref sSearchString);
 
                 if ((oDs_OrderSearch != null) && (oDs_OrderSearch.Tables.Count > 0) && (oDs_OrderSearch.Tables[0].Rows.Count > 0))
                 {
@@ -492,7 +492,7 @@ namespace Factory_Order
             }
         }
 
-        private void invisible()
+        private void ClearAdvancedFields()
         {
             txtFONumber.Text = string.Empty;
             txtProjNo.Text = string.Empty;
@@ -527,7 +527,7 @@ namespace Factory_Order
                     SearchFO();
                     if (pnlAdvanced.Visible.Equals(false))
                     {
-                        invisible();
+                        ClearAdvancedFields();
                     }
 
                     tsbtnSelect.Enabled = grdFOSearch.DefaultView.RowCount > 0;
@@ -554,7 +554,7 @@ namespace Factory_Order
                 oTools.Msg("Initialising...");
                
                 txtFONumber.Focus();
-                invisible();
+                ClearAdvancedFields();
                 cboFOstatus.SelectedIndex = 0;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
@@ -598,14 +598,14 @@ namespace Factory_Order
 
                 if (pnlAdvanced.Visible.Equals(true))
                 {
-                    invisible();
+                    ClearAdvancedFields();
                     tsbtnAdvanced.CheckState = CheckState.Unchecked;
                     tslLookFor.Enabled = true;
                     tsSearchCriteria.Enabled = true;
                     tscmbStatus.Enabled = true;
                     tsbCmblookFor.Enabled = true;
                     tscmbStatus.Enabled = true;
-                    invisible();
+                    ClearAdvancedFields();
                 }
 
                 if (pnlAdvanced.Visible.Equals(false))
@@ -731,11 +731,11 @@ namespace Factory_Order
         {
             try
             {
-                string sdtpCriteria = "";
+                string sLookFor = "";
 
-                sdtpCriteria = tsSearchCriteria.Text.Substring(850, tsSearchCriteria.Text.Length - 850).Trim();
+                sLookFor = tsSearchCriteria.Text.Substring(850, tsSearchCriteria.Text.Length - 850).Trim();
 
-                if (sdtpCriteria.ToString().Trim().Equals("FH.FO_STATUS"))
+                if (sLookFor.ToString().Trim().Equals("FH.FO_STATUS"))
                 {
                     tsbCmblookFor.Visible = false;
                     tscmbStatus.Visible = true;

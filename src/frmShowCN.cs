@@ -57,7 +57,7 @@ namespace Factory_Order
         private void btnShow_Click(object sender, EventArgs e)
         {
             System.Data.DataTable dtbl = new System.Data.DataTable();
-            System.Data.DataSet dsTest = new DataSet();
+            System.Data.DataSet dsShown = new DataSet();
 
             int iDCNID = -1;
 
@@ -66,7 +66,7 @@ namespace Factory_Order
                 // ToTable copies the rows in the DataView's order; GetDataSourceRowIndex maps each
                 // selected grid row, however the grid is sorted or filtered, to its row in the copy.
                 dtbl = ((System.Data.DataView)grdCN.DataSource).ToTable();
-                dsTest.Merge(dtbl);
+                dsShown.Merge(dtbl);
 
                 int[] iSelectedRows = (grdCN.FocusedView as DevExpress.XtraGrid.Views.Base.ColumnView).GetSelectedRows();
 
@@ -76,7 +76,7 @@ namespace Factory_Order
                 {
                     // A value that does not parse sets iDCNID to 0; with no row selected it stays
                     // -1, and the change notice form still opens with that ID.
-                    int.TryParse(dsTest.Tables[0].Rows[gridView1.GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
+                    int.TryParse(dsShown.Tables[0].Rows[gridView1.GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
                 }
 
                 ChangeManagement.frmDCN dcnForm = new ChangeManagement.frmDCN(ref oTools, iDCNID);
@@ -101,14 +101,14 @@ namespace Factory_Order
         private void grdCN_DoubleClick(object sender, EventArgs e)
         {
             System.Data.DataTable dtbl = new System.Data.DataTable();
-            System.Data.DataSet dsTest = new DataSet();
+            System.Data.DataSet dsShown = new DataSet();
 
             int iDCNID = -1;
 
             try
             {
                 dtbl = ((System.Data.DataView)grdCN.DataSource).ToTable();
-                dsTest.Merge(dtbl);
+                dsShown.Merge(dtbl);
 
                 int[] iSelectedRows = (grdCN.FocusedView as DevExpress.XtraGrid.Views.Base.ColumnView).GetSelectedRows();
 
@@ -116,7 +116,7 @@ namespace Factory_Order
                 // unparsable, -1 when nothing is selected.
                 for (int iCnt = 0; iCnt < iSelectedRows.Length; iCnt++)
                 {
-                    int.TryParse(dsTest.Tables[0].Rows[gridView1.GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
+                    int.TryParse(dsShown.Tables[0].Rows[gridView1.GetDataSourceRowIndex(iSelectedRows[iCnt])]["DCN_ID"].ToString(), out iDCNID);
                 }
 
                 ChangeManagement.frmDCN dcnForm = new ChangeManagement.frmDCN(ref oTools, iDCNID);
