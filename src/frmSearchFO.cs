@@ -604,8 +604,6 @@ namespace Factory_Order
                     tsSearchCriteria.Enabled = true;
                     tscmbStatus.Enabled = true;
                     tsbCmblookFor.Enabled = true;
-                    tscmbStatus.Enabled = true;
-                    ClearAdvancedFields();
                 }
 
                 if (pnlAdvanced.Visible.Equals(false))
