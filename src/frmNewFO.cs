@@ -942,8 +942,7 @@ namespace Factory_Order
 
                         // The delete and every insert run in one ExecuteSQL call, one transaction:
                         // if one insert fails, none of them is kept and the old rows stay.
-                        // iRetVal still holds the header's 1, so each line's status text is set as
-                        // its insert is added.
+                        // Each line's status text is set as its insert is added.
                         foreach (DataRow oDr in odTempSet.Tables[0].Rows)
                         {
                             int iBom_Id = 0;
@@ -970,22 +969,19 @@ namespace Factory_Order
                             lstDtlSql.Add(" INSERT INTO FO_DTL (FO_ID, PART_ID, BOM_ID, QTY, STATUS) VALUES " +
                                       " (" + iFOid + "," + iPart_id + "," + iBom_Id + "," + dQty + "," + fostatus + ")");
 
-                            if (iRetVal != -1)
+                            switch (fostatus)
                             {
-                                switch (fostatus)
-                                {
-                                    case (int)WBizLogics.CEnum.FOStatus.Open:
-                                        oDr["P_STATUS"] = "OPEN";
-                                        break;
+                                case (int)WBizLogics.CEnum.FOStatus.Open:
+                                    oDr["P_STATUS"] = "OPEN";
+                                    break;
 
-                                    case (int)WBizLogics.CEnum.FOStatus.Released:
-                                        oDr["P_STATUS"] = "RELEASED";
-                                        break;
+                                case (int)WBizLogics.CEnum.FOStatus.Released:
+                                    oDr["P_STATUS"] = "RELEASED";
+                                    break;
 
-                                    case (int)WBizLogics.CEnum.FOStatus.Cancelled:
-                                        oDr["P_STATUS"] = "CANCELLED";
-                                        break;
-                                }
+                                case (int)WBizLogics.CEnum.FOStatus.Cancelled:
+                                    oDr["P_STATUS"] = "CANCELLED";
+                                    break;
                             }
                         }
 
